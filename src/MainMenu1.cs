@@ -228,8 +228,8 @@ public class MainMenu1 : MonoBehaviour
 		{
 			Timer = 0f;
 			// The shader name string is compared, not the assigned Shader object. It must match
-			// shaderParticles' name exactly, otherwise the lights stay on the transparent shader.
-			if (name.Equals("Mobile/Particles/VertexLit Blended"))
+			// shaderParticles' name exactly, otherwise the lights stay on the particles shader.
+			if (!name.Equals("Mobile/Particles/VertexLit Blended"))
 			{
 				Redlight1.renderer.material.shader = shaderParticles;
 				Redlight2.renderer.material.shader = shaderParticles;

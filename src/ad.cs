@@ -546,7 +546,7 @@ public class ad : MonoBehaviour
         if (PlayerPrefs.GetInt("F16") == 0 && this.count == 4)
         {
             this.TextGUIStyle.fontStyle = FontStyle.Bold;
-            this.TextGUIStyle.fontSize = AppLevelData.GetFontSize(2);
+            this.TextGUIStyle.fontSize = AppLevelData.GetFontSize(26);
             this.TextGUIStyle.normal.textColor = new Color((float)0.89f, (float)0.57f, (float)0.2f);
             GUI.Label(new Rect((float)((float)a.width * 0.51f), (float)((float)a.height * 0.75f), (float)a.width, (float)a.height), "Price: ", this.TextGUIStyle);
             this.TextGUIStyle.normal.textColor = Color.white;

@@ -1,0 +1,54 @@
+// Stand-in for the game engine's Mathf: float math helpers working in degrees where angles are involved.
+using System;
+
+namespace UnityEngine
+{
+	public static class Mathf
+	{
+		public const float PI = (float)Math.PI;
+		public const float Deg2Rad = PI / 180f;
+		public const float Rad2Deg = 180f / PI;
+		public static readonly float Epsilon = float.Epsilon;
+
+		public static float Sin(float f) => (float)Math.Sin(f);
+		public static float Cos(float f) => (float)Math.Cos(f);
+		public static float Tan(float f) => (float)Math.Tan(f);
+		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
+		public static float Acos(float f) => (float)Math.Acos(f);
+		public static float Sqrt(float f) => (float)Math.Sqrt(f);
+		public static float Abs(float f) => Math.Abs(f);
+		public static int Abs(int value) => Math.Abs(value);
+		public static float Sign(float f) => f >= 0f ? 1f : -1f;
+		public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
+		public static float Min(float a, float b) => a < b ? a : b;
+		public static int Min(int a, int b) => a < b ? a : b;
+		public static float Max(float a, float b) => a > b ? a : b;
+		public static int Max(int a, int b) => a > b ? a : b;
+
+		public static float Clamp(float value, float min, float max) =>
+			value < min ? min : (value > max ? max : value);
+
+		public static int Clamp(int value, int min, int max) =>
+			value < min ? min : (value > max ? max : value);
+
+		public static float Clamp01(float value) => value < 0f ? 0f : (value > 1f ? 1f : value);
+
+		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
+
+		public static float LerpAngle(float a, float b, float t) => a + DeltaAngle(a, b) * Clamp01(t);
+
+		public static float DeltaAngle(float current, float target)
+		{
+			float delta = Repeat(target - current, 360f);
+			if (delta > 180f)
+				delta -= 360f;
+			return delta;
+		}
+
+		public static float Repeat(float t, float length) =>
+			Clamp(t - (float)Math.Floor(t / length) * length, 0f, length);
+
+		public static bool Approximately(float a, float b) =>
+			Math.Abs(b - a) < Max(1e-6f * Max(Math.Abs(a), Math.Abs(b)), Epsilon * 8f);
+	}
+}

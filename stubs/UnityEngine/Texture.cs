@@ -1,0 +1,7 @@
+// Stand-in for the game engine's Texture: a named image, never drawn.
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+	}
+}

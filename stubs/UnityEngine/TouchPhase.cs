@@ -1,0 +1,11 @@
+// Stand-in for the game engine's TouchPhase.
+namespace UnityEngine
+{
+	public enum TouchPhase
+	{
+		Began = 0,
+		Moved = 1,
+		Stationary = 2,
+		Ended = 3,
+	}
+}

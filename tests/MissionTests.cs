@@ -1,0 +1,601 @@
+// Tests of a mission as the player's scene builds it: the player's flight, touch controls and weapons, the
+// targets and enemies, the ships, the air support, the mission's end, the instruments and the small parts.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MissionTests
+{
+	// The touch zones, in pixels from the top left of the 1280 x 720 screen.
+	private static readonly Vector2 ForwardZone = new Vector2(134, 565);
+	private static readonly Vector2 BackwardZone = new Vector2(134, 662);
+	private static readonly Vector2 RocketZone = new Vector2(998, 670);
+	private static readonly Vector2 BulletZone = new Vector2(1165, 662);
+	private static readonly Color Dark = new Color(0.165f, 0.165f, 0.165f, 1);
+	private static readonly string[] GroundAndAirTargets = { "Barrel", "Crate", "Watchtower", "Oil_Tank", "Truck", "ConvoyTank", "EnemyHeli", "EnemyHeliTG" };
+
+	private static void Frame()
+	{
+		Game.Run(Host.FrameStep);
+	}
+
+	private static void Touch(int finger, Vector2 zone)
+	{
+		Host.Touch(finger, zone.x, zone.y);
+		Frame();
+	}
+
+	private static void Release(int finger)
+	{
+		Host.Release(finger);
+		Frame();
+	}
+
+	private static void Near(float expected, float actual, float within)
+	{
+		Assert.InRange(actual, expected - within, expected + within);
+	}
+
+	private static Helicopter_Weapon_Script Weapons()
+	{
+		return Game.Player().GetComponent<Helicopter_Weapon_Script>();
+	}
+
+	private static GameObject[] All(string name)
+	{
+		return Host.Objects().Where(o => o.name == name).ToArray();
+	}
+
+	// Bodies named as a projectile, thrown onto an object from just above it.
+	private static void Hit(string target, string projectile, int count = 1)
+	{
+		Vector3 at = GameObject.Find(target).transform.position;
+		for (int i = 0; i < count; i++)
+			Game.Throw(projectile, at + Vector3.up * 4, at);
+		Game.Run(0.1f);
+	}
+
+	// Holds the bullets zone while the bullets' blasts at the crosshair point reach both soldiers.
+	private static void Shoot(float seconds)
+	{
+		Touch(9, BulletZone);
+		Game.Run(seconds);
+		Release(9);
+	}
+
+	private static void DestroyGroundAndAirTargets()
+	{
+		foreach (string target in GroundAndAirTargets)
+			Hit(target, "Bomb(Clone)");
+	}
+
+	// Seven rockets of 15 each use up the battleship's 100 health.
+	private static void SinkBattleShip()
+	{
+		Hit("BattleShip", "RocketProjectile(Clone)", 7);
+	}
+
+	private static void FailByTruckArrival()
+	{
+		GameObject.Find("Truck").transform.position = GameObject.Find("TruckPos4").transform.position;
+		Frame();
+	}
+
+	private static void AssertHealthBar(GameObject ship, string texture, float raised)
+	{
+		Vector3 screen = GameObject.Find("Main Camera").GetComponent<Camera>().WorldToScreenPoint(ship.transform.position);
+		GuiCall bar = Game.Drawn("DrawTexture", texture).Single();
+		Near(screen.x, bar.rect.x, 0.5f);
+		Near(720 - screen.y - 720 * raised, bar.rect.y, 0.5f);
+		// full health fills 5% of the screen's width, drawn over the bar's background
+		Near(64, bar.rect.width, 0.5f);
+		Assert.Contains(Game.Drawn("DrawTexture", "GamePlay/HealthBarInactive"), c => c.rect.x == bar.rect.x && c.rect.y == bar.rect.y);
+	}
+
+	[Fact]
+	public void Flight_OnlyTheChosenAircraftFlies_TouchAndTiltSteerIt_TheCameraFollows_RotorsSpin()
+	{
+		Game.Start("Mission1", "Mi24");
+		GameObject heli = Game.Player();
+		Assert.Equal("Mi24", heli.name);
+		Assert.Null(GameObject.Find("Gunship"));
+		Assert.Null(GameObject.Find("F16"));
+		Helicopter_Script flight = heli.GetComponent<Helicopter_Script>();
+		Transform camera = GameObject.Find("Main Camera").transform;
+		Frame();
+		Quaternion rotor = flight.main_Rotor_GameObject.transform.localRotation;
+		Quaternion tail = flight.tail_Rotor_GameObject.transform.localRotation;
+		Touch(1, ForwardZone);
+		Game.Run(1);
+		Release(1);
+		// 40 units a second along the nose, at a steady height
+		Near(40, heli.transform.position.z, 3);
+		Near(30, heli.transform.position.y, 0.5f);
+		Near(10, heli.transform.position.z - camera.position.z, 2);
+		Assert.True(Quaternion.Angle(rotor, flight.main_Rotor_GameObject.transform.localRotation) > 1);
+		Assert.True(Quaternion.Angle(tail, flight.tail_Rotor_GameObject.transform.localRotation) > 1);
+		float z = heli.transform.position.z;
+		Touch(2, BackwardZone);
+		Game.Run(1);
+		Release(2);
+		// back at 20 a second
+		Near(z - 20, heli.transform.position.z, 3);
+		Host.Tilt(new Vector3(0.05f, 0.5f, 0));
+		Touch(1, ForwardZone);
+		Game.Run(1);
+		Release(1);
+		Host.Tilt(Vector3.zero);
+		Assert.True(heli.transform.position.y > 31.5f);
+		Assert.True(heli.transform.forward.x > 0.4f);
+		Near(10, Vector3.Distance(new Vector3(heli.transform.position.x, 0, heli.transform.position.z), new Vector3(camera.position.x, 0, camera.position.z)), 2);
+	}
+
+	[Fact]
+	public void Boundary_PastSixHundredUnits_ShowsTheFenceRaisesDragAndRestartsFourSecondsLater()
+	{
+		Game.Start("Mission3");
+		GameObject heli = Game.Player();
+		Renderer fence = GameObject.Find("BlockingFence").renderer;
+		Frame();
+		Assert.False(fence.enabled);
+		// 650 from the arena's centre and clear of the fence's own collider
+		heli.transform.position = new Vector3(0, 30, 650);
+		Touch(1, ForwardZone);
+		Game.Run(0.1f);
+		Release(1);
+		Assert.True(fence.enabled);
+		Assert.Equal(50, heli.rigidbody.drag);
+		Near(650, heli.transform.position.z, 0.5f);
+		Game.Run(3.7f);
+		Assert.Same(heli, Game.Player());
+		Game.Run(0.4f);
+		Assert.Equal("Mission3", Application.loadedLevelName);
+		Assert.NotSame(heli, Game.Player());
+		Assert.Equal(MissionScene.Start, Game.Player().transform.position);
+		Assert.False(GameObject.Find("BlockingFence").renderer.enabled);
+	}
+
+	[Fact]
+	public void TouchZones_SetTheirFlagWhileHeld_AndClearItOnRelease()
+	{
+		Game.Start("Mission1");
+		AssertZone(ForwardZone, () => Helicopter_Script.moveForward);
+		AssertZone(BackwardZone, () => Helicopter_Script.moveBackward);
+		AssertZone(RocketZone, () => Helicopter_Weapon_Script.fireRockets);
+		AssertZone(BulletZone, () => Helicopter_Weapon_Script.fireBullets);
+	}
+
+	private static void AssertZone(Vector2 zone, System.Func<bool> flag)
+	{
+		Touch(1, zone);
+		Game.Run(0.2f);
+		Assert.True(flag());
+		Release(1);
+		Assert.False(flag());
+	}
+
+	[Fact]
+	public void TouchTracker_EachFingerClearsOnlyItsOwnFlags_AndTouchesOutsideTheZonesSetNone()
+	{
+		Game.Start("Mission1");
+		// the middle of the screen, outside every zone
+		Host.Touch(1, 640, 360);
+		Frame();
+		Assert.False(Helicopter_Script.moveForward || Helicopter_Script.moveBackward || Helicopter_Weapon_Script.fireBullets || Helicopter_Weapon_Script.fireRockets);
+		Touch(2, ForwardZone);
+		Touch(3, RocketZone);
+		Release(3);
+		Assert.True(Helicopter_Script.moveForward);
+		Assert.False(Helicopter_Weapon_Script.fireRockets);
+		Release(1);
+		Assert.True(Helicopter_Script.moveForward);
+		Release(2);
+		Assert.False(Helicopter_Script.moveForward);
+	}
+
+	[Fact]
+	public void Weapons_RocketsAlternateSidesOfTheCrosshair_BulletsReachIt_AndBothBlastsKillSoldiers()
+	{
+		Game.Start("Mission1");
+		Frame();
+		Vector3 aim = Weapons().CrossHairTargetPos;
+		// the ground under the screen's centre
+		Assert.True(Vector3.Distance(new Vector3(0, 0, 30), aim) < 0.01f);
+		SoldiersScript soldier = Game.Script<SoldiersScript>("Marine_Troop_rifle");
+		Touch(1, RocketZone);
+		Game.Run(1.5f);
+		Release(1);
+		GameObject[] blasts = All("Explosion(Clone)");
+		Assert.True(blasts.Length >= 2);
+		Near(2, Mathf.Abs(blasts[0].transform.position.x - aim.x), 0.5f);
+		Near(-(blasts[0].transform.position.x - aim.x), blasts[1].transform.position.x - aim.x, 0.5f);
+		Assert.All(blasts, b => Near(aim.z, b.transform.position.z, 1.5f));
+		Assert.True(soldier.Destroyed);
+		// the soldier at x=4 is thrown away from the blast
+		Assert.Equal(RigidbodyConstraints.None, soldier.rigidbody.constraints);
+		Assert.True(soldier.rigidbody.velocity.x > 0);
+
+		Game.Start("Mission1");
+		soldier = Game.Script<SoldiersScript>("Marine_Troop_rifle");
+		Touch(1, BulletZone);
+		for (int i = 0; i < 30 && All("Bullet(Clone)").Length == 0; i++)
+			Frame();
+		GameObject bullet = All("Bullet(Clone)").First();
+		Vector3 next = bullet.transform.position;
+		for (int i = 0; i < 60 && bullet; i++)
+		{
+			next = bullet.transform.position + bullet.rigidbody.velocity * Time.fixedDeltaTime;
+			Frame();
+		}
+		Release(1);
+		// where its last step before the hit would have taken it
+		Assert.True(Vector3.Distance(aim, next) < 1);
+		Assert.True(soldier.Destroyed);
+		Assert.True(soldier.rigidbody.velocity.x > 0);
+	}
+
+	[Fact]
+	public void GroundTarget_HitByARocket_DarkensSinksTiltsPays_AndLeavesTheMissionsTargets()
+	{
+		Game.Start("Mission1");
+		GameObject barrel = GameObject.Find("Barrel");
+		Vector3 position = barrel.transform.position;
+		Hit("Barrel", "RocketProjectile(Clone)");
+		Assert.Equal(Dark, barrel.renderer.material.GetColor("_Color"));
+		Near(position.y - 2, barrel.transform.position.y, 0.01f);
+		// turned 10 degrees about x and -13 about z
+		Near(16.7f, Quaternion.Angle(Quaternion.identity, barrel.transform.rotation), 0.5f);
+		Assert.Equal(5, PlayerPrefs.GetInt("TotalDoller"));
+		Assert.Equal("Finish", barrel.tag);
+		// eleven targets in the mission, one fewer now
+		Assert.Equal(10, Weapons().TargetObjects);
+	}
+
+	[Fact]
+	public void GroundTarget_CountsOnlyProjectiles_AndPaysAndSinksOnce()
+	{
+		Game.Start("Mission1");
+		GameObject crate = GameObject.Find("Crate");
+		float y = crate.transform.position.y;
+		Hit("Crate", "Stone");
+		Assert.Equal("target", crate.tag);
+		Assert.Equal(Color.white, crate.renderer.material.GetColor("_Color"));
+		Hit("Crate", "Bullet(Clone)");
+		Assert.Equal(5, AppLevelData.doller);
+		Assert.Single(All("Explosion(Clone)"));
+		Hit("Crate", "Bomb(Clone)");
+		Assert.Equal(5, AppLevelData.doller);
+		Near(y - 2, crate.transform.position.y, 0.01f);
+	}
+
+	[Fact]
+	public void Vehicles_DriveTheirWaypoints_SixRocketsDismantle_AndArrivingFailsTheMission()
+	{
+		Game.Start("Mission1");
+		GameObject truck = GameObject.Find("Truck");
+		ConvoyTank tank = Game.Script<ConvoyTank>("ConvoyTank");
+		Vector3 truckPos2 = GameObject.Find("TruckPos2").transform.position;
+		float gap = Vector3.Distance(truck.transform.position, truckPos2);
+		Game.Run(1);
+		// the truck drives 25.5 units a second, the tank 10
+		Near(gap - 25.5f, Vector3.Distance(truck.transform.position, truckPos2), 0.5f);
+		Assert.Equal("TankPos2", tank.Target.name);
+		Near(10, Vector3.Distance(tank.transform.position, GameObject.Find("TankPos1").transform.position), 0.5f);
+		Hit("ConvoyTank", "RocketProjectile(Clone)", 6);
+		Assert.Equal("Finish", tank.tag);
+		Assert.Equal(5, AppLevelData.doller);
+		Assert.Equal(Dark, tank.BaseRenderer.material.GetColor("_Color"));
+		Assert.Equal(Dark, tank.TurretRenderer.material.GetColor("_Color"));
+		Assert.Equal(10, Weapons().TargetObjects);
+		Assert.NotNull(GameObject.Find("ConvoyTankExplosion"));
+		truck.transform.position = GameObject.Find("TruckPos3").transform.position;
+		Frame();
+		// 30 units short of its last waypoint
+		truck.transform.position = GameObject.Find("TruckPos4").transform.position + new Vector3(0, 0, 30);
+		Game.Run(0.5f);
+		Assert.Equal(GameStates.PLAY, GamePlayGUI.gameState);
+		Game.Run(1);
+		Assert.Equal(GameStates.FAILED, GamePlayGUI.gameState);
+		Assert.Equal(0, Time.timeScale);
+	}
+
+	[Fact]
+	public void VehicleHits_BulletsAndRocketsShareOneCounter_AndBulletsAloneNeedTwenty()
+	{
+		Game.Start("Mission1");
+		Hit("Truck", "Bullet(Clone)", 5);
+		Assert.Equal("target", GameObject.Find("Truck").tag);
+		Hit("Truck", "RocketProjectile(Clone)");
+		Assert.Equal("Finish", GameObject.Find("Truck").tag);
+		Hit("ConvoyTank", "Bullet(Clone)", 19);
+		Assert.Equal("target", GameObject.Find("ConvoyTank").tag);
+		Hit("ConvoyTank", "Bullet(Clone)");
+		Assert.Equal("Finish", GameObject.Find("ConvoyTank").tag);
+	}
+
+	[Fact]
+	public void EnemyHelicopters_OnePatrolsItsLoop_TheOtherFliesInAndFires_HitsBringBothDown()
+	{
+		Game.Start("Mission1");
+		EnemyHeliAI patrol = Game.Script<EnemyHeliAI>("EnemyHeli");
+		EnemyHeliAI_TG gunship = Game.Script<EnemyHeliAI_TG>("EnemyHeliTG");
+		Frame();
+		Assert.Equal("HeliPos2", patrol.Target.name);
+		patrol.transform.position = GameObject.Find("HeliPos4").transform.position;
+		Frame();
+		Assert.Equal("HeliPos1", patrol.Target.name);
+		gunship.transform.position = GameObject.Find("TGPos2").transform.position;
+		Game.Run(5.5f);
+		Assert.True(gunship.Responsivefire);
+		// at one of its firing places near (0, 14, 16)
+		Assert.True(Vector3.Distance(gunship.transform.position, new Vector3(0, 13, 17)) < 3);
+		Vector3 player = Game.Player().transform.position;
+		Assert.Contains(All("Explosion(Clone)"), e => Vector3.Distance(e.transform.position, player) < 3.5f);
+		float patrolY = patrol.transform.position.y;
+		float gunshipY = gunship.transform.position.y;
+		Hit("EnemyHeli", "RocketProjectile(Clone)", 6);
+		Assert.Equal("Finish", patrol.tag);
+		Assert.Equal(GameObject.FindGameObjectsWithTag("target").Length, Weapons().TargetObjects);
+		Hit("EnemyHeliTG", "Bomb(Clone)");
+		Assert.Equal("Finish", gunship.tag);
+		Assert.Equal(GameObject.FindGameObjectsWithTag("target").Length, Weapons().TargetObjects);
+		Game.Run(3);
+		Assert.True(patrol.transform.position.y < patrolY - 5);
+		Assert.True(gunship.transform.position.y < gunshipY - 10);
+	}
+
+	[Fact]
+	public void Ships_BattleshipClosesOnTheCarrierFiresAndSinks_LosingTheCarrierFailsTheMission()
+	{
+		Game.Start("Mission1");
+		GameObject ship = GameObject.Find("BattleShip");
+		GameObject carrier = GameObject.Find("AircraftCarrier");
+		Frame();
+		AssertHealthBar(ship, "GamePlay/HealthBarActiveRed", 0.06f);
+		AssertHealthBar(carrier, "GamePlay/HealthBarActive", 0.10f);
+		// 510 from the carrier, 10 short of where it stops
+		ship.transform.position = new Vector3(0, 3, 210);
+		Game.Run(8.5f);
+		Near(500, Vector3.Distance(ship.transform.position, carrier.transform.position), 0.2f);
+		GameObject missile = All("MissileProjectilePrefab(Clone)").Single();
+		Assert.True(missile.rigidbody.velocity.z < -50);
+		int money = AppLevelData.doller;
+		SinkBattleShip();
+		Assert.Equal("Finish", ship.tag);
+		Assert.Equal(money + 5, AppLevelData.doller);
+		Game.Run(1);
+		Assert.True(ship.transform.position.y < 2);
+		Assert.Empty(Game.Drawn("DrawTexture", "GamePlay/HealthBarActiveRed"));
+		Hit("AircraftCarrier", "Bullet(Clone)", 10);
+		Game.Run(5.5f);
+		Assert.Equal(GameStates.PLAY, GamePlayGUI.gameState);
+		Assert.True(carrier.transform.position.y < 0);
+		Game.Run(0.6f);
+		Assert.Equal(GameStates.FAILED, GamePlayGUI.gameState);
+		Assert.Equal(0, Time.timeScale);
+	}
+
+	[Fact]
+	public void AirSupport_BomberDropsTenBombsOnTheCrosshairPointThatKillSoldiers_F16FliesPastAndGoes()
+	{
+		Game.Start("Mission1");
+		Frame();
+		Vector3 aim = Weapons().CrossHairTargetPos;
+		Game.Run(1.5f);
+		// between F16Pos1 and F16Pos2
+		Assert.InRange(GameObject.Find("F16_Flyby").transform.position.x, -200, 600);
+		Game.Run(3);
+		Assert.Null(GameObject.Find("F16_Flyby"));
+		GameObject[] bombs = All("Bomb(Clone)");
+		Assert.Equal(10, bombs.Length);
+		// one bomb a frame from where the bomber is over the crosshair point
+		float[] gaps = bombs.Select(b => Vector3.Distance(new Vector3(b.transform.position.x, 0, b.transform.position.z), aim)).ToArray();
+		Assert.True(gaps.Min() < 2);
+		Assert.True(gaps.Max() < 25);
+		Game.Run(4);
+		Assert.Contains(All("Explosion(Clone)"), e => Vector3.Distance(e.transform.position, aim) < 10);
+		Assert.All(All("Marine_Troop_rifle").Select(o => o.GetComponent<SoldiersScript>()), s => Assert.True(s.Destroyed));
+		Assert.Equal(10, AppLevelData.doller);
+		Assert.Null(GameObject.Find("BomberJet"));
+	}
+
+	[Fact]
+	public void MissionEnd_FailureOffersARetry_EveryTargetDownCompletesUnlocksTheNextMissionAndBanksTheMoney()
+	{
+		Game.Start("Mission1");
+		Frame();
+		FailByTruckArrival();
+		Assert.True(Game.Shows("Mission Failed"));
+		Transform patrol = GameObject.Find("EnemyHeli").transform;
+		Vector3 held = patrol.position;
+		// time stands still while the mission is failed
+		Game.Run(0.5f);
+		Assert.Equal(held, patrol.position);
+		Game.Press("Retry");
+		Assert.Equal(1, Time.timeScale);
+		GameObject truck = GameObject.Find("Truck");
+		Vector3 start = truck.transform.position;
+		Game.Run(0.5f);
+		Assert.NotEqual(start, truck.transform.position);
+		Assert.False(Game.Shows("Mission Failed"));
+
+		DestroyGroundAndAirTargets();
+		SinkBattleShip();
+		Shoot(0.5f);
+		Assert.Equal(GameStates.COMPLETED, GamePlayGUI.gameState);
+		Assert.True(Game.Shows("Mission Completed"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
+		// 5 for each of the four ground targets, two vehicles, the battleship and two soldiers
+		Assert.Equal(45, PlayerPrefs.GetInt("TotalDoller"));
+		Game.Press("Missions");
+		Assert.Equal("SelectionMenu", Application.loadedLevelName);
+		Frame();
+		// mission 2's tile in the mission menu
+		Game.Click(526, 338);
+		Assert.Equal("Mission2", Application.loadedLevelName);
+		Assert.Equal(45, PlayerPrefs.GetInt("TotalDoller"));
+	}
+
+	[Fact]
+	public void Completion_WaitsForTheLastTarget_AndNeverLowersTheUnlockedLevel()
+	{
+		Game.Start("Mission1");
+		PlayerPrefs.SetInt("Level", 5);
+		Shoot(0.5f);
+		DestroyGroundAndAirTargets();
+		Assert.Equal(1, Weapons().TargetObjects);
+		Assert.Equal(GameStates.PLAY, GamePlayGUI.gameState);
+		Assert.False(Game.Shows("Mission Completed"));
+		SinkBattleShip();
+		Assert.Equal(GameStates.COMPLETED, GamePlayGUI.gameState);
+		Assert.Equal(5, PlayerPrefs.GetInt("Level"));
+	}
+
+	[Fact]
+	public void Soldiers_PayOnce_HoweverManyBlastsReachThem()
+	{
+		Game.Start("Mission1");
+		Shoot(1);
+		Assert.All(All("Marine_Troop_rifle"), s => Assert.Equal("Finish", s.tag));
+		Assert.Equal(10, AppLevelData.doller);
+		Assert.Equal(9, Weapons().TargetObjects);
+	}
+
+	[Fact]
+	public void Instruments_AltimeterShowsTheHeightOverWhatIsBelow_AndTheInstructionsShow()
+	{
+		Game.Start("Mission1");
+		Frame();
+		// the altimeter's ray starts one unit below the aircraft's centre, 30 over the ground
+		Assert.True(Game.Shows("29 m"));
+		Assert.Contains(Host.Gui, c => c.kind == "Label" && c.text != null && c.text.Contains("W and S keys"));
+		// over the 10-unit-high watchtower
+		Game.Player().transform.position = new Vector3(0, 30, 130);
+		Frame();
+		Assert.True(Game.Shows("19 m"));
+	}
+
+	[Fact]
+	public void SliderFlight_SlidersTurnAndMoveTheAircraft_WhichClimbsClearOfTheGround()
+	{
+		Game.Start("Mission1");
+		GameObject craft = new GameObject("SliderCraft");
+		craft.transform.position = new Vector3(200, 20, 200);
+		HelicopterControlScript control = craft.AddComponent<HelicopterControlScript>();
+		Frame();
+		// near the right end of the horizontal slider along the bottom, then low on the vertical one at the right
+		Game.Click(1100, 684);
+		Game.Click(1216, 600);
+		Near(0.9f, control.HSliderValue, 0.01f);
+		Near(0.83f, control.VSliderValue, 0.01f);
+		Game.Run(3);
+		Assert.True(craft.transform.position.z < 180);
+		// the horizontal slider to the right turns its nose to the right
+		Assert.True(craft.transform.forward.x > 0.3f);
+		// it climbs until more than 30 units of ground lie under its ray
+		Near(31.1f, craft.transform.position.y, 0.2f);
+	}
+
+	[Fact]
+	public void SmallParts_FenceShowsWhileTouched_RotorsTurn_WaypointGizmos_StoreF16OnlyWhenChosen_MissileThrusts()
+	{
+		Game.Start("Mission1");
+		GameObject fence = new GameObject("TestFence");
+		fence.transform.position = new Vector3(300, 100, -300);
+		fence.AddComponent<BoxCollider>().size = new Vector3(10, 10, 1);
+		fence.AddComponent<Renderer>();
+		fence.AddComponent<BlockingFenceScript>();
+		GameObject ball = new GameObject("Ball");
+		ball.transform.position = new Vector3(300, 100, -290);
+		ball.AddComponent<SphereCollider>();
+		ball.AddComponent<Rigidbody>().useGravity = false;
+		GameObject model = new GameObject("Model");
+		RotorsAnimation rotors = model.AddComponent<RotorsAnimation>();
+		rotors.MainRotor = new GameObject("Main").transform;
+		rotors.TailRotor = new GameObject("Tail").transform;
+		GameObject missile = new GameObject("Missile");
+		missile.transform.position = new Vector3(-300, 200, -300);
+		missile.transform.rotation = Quaternion.Euler(0, 90, 0);
+		missile.AddComponent<Rigidbody>().useGravity = false;
+		missile.AddComponent<MissileHit>();
+		GameObject store = new GameObject("F16");
+		store.AddComponent<F16_Store_Script>();
+		Frame();
+		Assert.False(fence.renderer.enabled);
+		Near(30, Quaternion.Angle(Quaternion.identity, rotors.MainRotor.rotation), 0.1f);
+		Near(30, Vector3.Angle(Vector3.up, rotors.TailRotor.up), 0.1f);
+		Assert.Equal(16, Host.Gui.Count(c => c.kind == "GizmoSphere"));
+		Assert.Equal(16, Host.Gui.Count(c => c.kind == "GizmoLine"));
+		Assert.Contains(Host.Gui, c => c.kind == "GizmoLine" && c.text == "(0.0, 2.0, -560.0) -> (60.0, 2.0, 900.0)");
+		Assert.False(store.activeSelf);
+		// thrust along the missile's nose, turned to +x
+		Assert.True(missile.rigidbody.velocity.x > 10);
+		Near(0, missile.rigidbody.velocity.z, 0.01f);
+		ball.transform.position = fence.transform.position;
+		Game.Run(0.1f);
+		Assert.True(fence.renderer.enabled);
+		ball.transform.position = new Vector3(300, 100, -290);
+		Game.Run(0.1f);
+		Assert.False(fence.renderer.enabled);
+
+		Game.Start("Mission1", AppLevelData.F16_HELI_KEY);
+		store = new GameObject("F16");
+		store.AddComponent<F16_Store_Script>();
+		Assert.True(store.activeSelf);
+	}
+
+	[Fact]
+	public void ResetVariable_PutsTimeFlagsAndStateBack_ThenLoadsTheLevel()
+	{
+		Game.Start("Mission1");
+		Time.timeScale = 0;
+		Helicopter_Script.moveForward = true;
+		Helicopter_Script.moveBackward = true;
+		Helicopter_Weapon_Script.fireBullets = true;
+		Helicopter_Weapon_Script.fireRockets = true;
+		GamePlayGUI.gameState = GameStates.FAILED;
+		ResetVariable.Instance.LoadLevel("Mission2", true);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(Helicopter_Script.moveForward || Helicopter_Script.moveBackward || Helicopter_Weapon_Script.fireBullets || Helicopter_Weapon_Script.fireRockets);
+		Assert.Equal(GameStates.PLAY, GamePlayGUI.gameState);
+		Assert.Contains("Ads: interstitial shown", Game.Output.ToString());
+		Frame();
+		Assert.Equal("Mission2", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void WaitThenExecute_CallsOnceAfterItsDelay_AndNotAfterTheSceneEnds()
+	{
+		Game.Start("Mission1");
+		int calls = 0;
+		WaitThenExecute.wait(1, o => calls++);
+		Game.Run(0.9f);
+		Assert.Equal(0, calls);
+		Game.Run(0.2f);
+		Assert.Equal(1, calls);
+		Game.Run(1);
+		Assert.Equal(1, calls);
+		WaitThenExecute.wait(0.5f, o => calls++);
+		ResetVariable.Instance.LoadLevel("Mission1", false);
+		Game.Run(1);
+		Assert.Equal(1, calls);
+	}
+
+	[Fact]
+	public void FontSize_ScalesWithTheScreensWidth()
+	{
+		Game.Start("Mission1");
+		try
+		{
+			Host.SetScreen(640, 480);
+			FailByTruckArrival();
+			Assert.Equal(24, Game.Drawn("Label", "Mission Failed").Single().fontSize);
+			Host.SetScreen(1920, 1200);
+			Assert.Equal(72, AppLevelData.GetFontSize(48));
+		}
+		finally
+		{
+			Host.SetScreen(1280, 720);
+		}
+	}
+}
