@@ -66,7 +66,7 @@ public static class MissionScene
 		truckScript.BaseRenderer = truck.renderer;
 		truckScript.Destroyable = true;
 
-		GameObject tank = Vehicle("ConvoyTank", new Vector3(5, 3, 8));
+		GameObject tank = Vehicle("ConvoyTank", new Vector3(5, 4, 12));
 		ConvoyTank tankScript = tank.AddComponent<ConvoyTank>();
 		GameObject[] tankRoute = Route("TankPos", new Vector3(-40, 2, 500), new Vector3(0, 2, 480), new Vector3(0, 2, 400), new Vector3(0, 2, -560));
 		tankScript.Pos1 = tankRoute[0];
@@ -82,7 +82,7 @@ public static class MissionScene
 
 		GameObject patrol = Enemy("EnemyHeli");
 		EnemyHeliAI patrolScript = patrol.AddComponent<EnemyHeliAI>();
-		GameObject[] loop = Route("HeliPos", new Vector3(-40, 10, 20), new Vector3(40, 10, 20), new Vector3(40, 10, -40), new Vector3(-40, 10, -40));
+		GameObject[] loop = Route("HeliPos", new Vector3(-40, 10, 20), new Vector3(40, 10, 20), new Vector3(40, 20, 10), new Vector3(-40, 20, 10));
 		patrolScript.Pos1 = loop[0];
 		patrolScript.Pos2 = loop[1];
 		patrolScript.Pos3 = loop[2];

@@ -23,7 +23,6 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 	public float BulletDelay = 0.1f;
 	public float RocketDelay = 0.5f;
 	public Vector3 CrossHairTargetPos;
-	public int TargetObjects;
 	private float BulletTimer;
 	private float RocketTimer;
 
@@ -70,8 +69,7 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 
 	public virtual void UpdateTargetObjects()
 	{
-		TargetObjects = GameObject.FindGameObjectsWithTag("target").Length;
-		if (TargetObjects == 0)
+		if (GameObject.FindGameObjectsWithTag("target").Length == 0)
 		{
 			GamePlayGUI.gameState = GameStates.COMPLETED;
 			Time.timeScale = 0;

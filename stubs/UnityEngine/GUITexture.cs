@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public class GUITexture : Behaviour
 	{
-		public Texture texture;
 		public Rect pixelInset;
 	}
 }
