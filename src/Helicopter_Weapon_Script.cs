@@ -23,6 +23,7 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 	public float BulletDelay = 0.1f;
 	public float RocketDelay = 0.5f;
 	public Vector3 CrossHairTargetPos;
+	public int TargetObjects;
 	private float BulletTimer;
 	private float RocketTimer;
 
@@ -69,7 +70,8 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 
 	public virtual void UpdateTargetObjects()
 	{
-		if (GameObject.FindGameObjectsWithTag("target").Length == 0)
+		TargetObjects = GameObject.FindGameObjectsWithTag("target").Length;
+		if (TargetObjects == 0)
 		{
 			GamePlayGUI.gameState = GameStates.COMPLETED;
 			Time.timeScale = 0;
