@@ -56,24 +56,22 @@ public static class MissionScene
 
 		GameObject truck = Vehicle("Truck", new Vector3(5, 4, 16));
 		Truck truckScript = truck.AddComponent<Truck>();
-		GameObject[] truckRoute = Route("TruckPos", new Vector3(60, 2, 900), new Vector3(0, 2, 860), new Vector3(0, 2, 700), new Vector3(0, 2, -560));
+		GameObject[] truckRoute = Route("TruckPos", truck, new Vector3(60, 2, 900), new Vector3(0, 2, 860), new Vector3(0, 2, 700), new Vector3(0, 2, -560));
 		truckScript.Pos1 = truckRoute[0];
 		truckScript.Pos2 = truckRoute[1];
 		truckScript.Pos3 = truckRoute[2];
 		truckScript.Pos4 = truckRoute[3];
-		truck.transform.position = truckRoute[0].transform.position;
 		truckScript.ExplosionPrefab = Fire(truck);
 		truckScript.BaseRenderer = truck.renderer;
 		truckScript.Destroyable = true;
 
 		GameObject tank = Vehicle("ConvoyTank", new Vector3(5, 4, 12));
 		ConvoyTank tankScript = tank.AddComponent<ConvoyTank>();
-		GameObject[] tankRoute = Route("TankPos", new Vector3(-40, 2, 500), new Vector3(0, 2, 480), new Vector3(0, 2, 400), new Vector3(0, 2, -560));
+		GameObject[] tankRoute = Route("TankPos", tank, new Vector3(-40, 2, 500), new Vector3(0, 2, 480), new Vector3(0, 2, 400), new Vector3(0, 2, -560));
 		tankScript.Pos1 = tankRoute[0];
 		tankScript.Pos2 = tankRoute[1];
 		tankScript.Pos3 = tankRoute[2];
 		tankScript.Pos4 = tankRoute[3];
-		tank.transform.position = tankRoute[0].transform.position;
 		tankScript.ExplosionPrefab = Fire(tank);
 		tankScript.BaseRenderer = tank.renderer;
 		GameObject turret = global::Build.Object("Turret", tank.transform.position + Vector3.up * 2, tank.transform);
@@ -82,23 +80,21 @@ public static class MissionScene
 
 		GameObject patrol = Enemy("EnemyHeli");
 		EnemyHeliAI patrolScript = patrol.AddComponent<EnemyHeliAI>();
-		GameObject[] loop = Route("HeliPos", new Vector3(-40, 10, 20), new Vector3(40, 10, 20), new Vector3(40, 20, 10), new Vector3(-40, 20, 10));
+		GameObject[] loop = Route("HeliPos", patrol, new Vector3(-40, 10, 20), new Vector3(40, 10, 20), new Vector3(40, 20, 10), new Vector3(-40, 20, 10));
 		patrolScript.Pos1 = loop[0];
 		patrolScript.Pos2 = loop[1];
 		patrolScript.Pos3 = loop[2];
 		patrolScript.Pos4 = loop[3];
-		patrol.transform.position = loop[0].transform.position;
 		patrolScript.ExplosionPrefab = Fire(patrol);
 
 		GameObject gunship = Enemy("EnemyHeliTG");
 		EnemyHeliAI_TG gunshipScript = gunship.AddComponent<EnemyHeliAI_TG>();
-		GameObject[] approach = Route("TGPos", new Vector3(200, 25, 300), new Vector3(60, 20, 120), new Vector3(0, 14, 16), new Vector3(0, 12, 18));
+		GameObject[] approach = Route("TGPos", gunship, new Vector3(200, 25, 300), new Vector3(60, 20, 120), new Vector3(0, 14, 16), new Vector3(0, 12, 18));
 		gunshipScript.Pos1 = approach[0];
 		gunshipScript.Pos2 = approach[1];
 		gunshipScript.Pos31 = approach[2];
 		gunshipScript.Pos32 = approach[3];
 		gunshipScript.Pos4 = approach[2];
-		gunship.transform.position = approach[0].transform.position;
 		gunshipScript.ExplosionPrefab = Fire(gunship);
 		gunshipScript.RocketLauncher = global::Build.Object("RocketLauncher", gunship.transform.position + new Vector3(0, 3, 0), gunship.transform);
 		GameObject rifleBullet = Projectile("RifleBullet", 0.2f);
@@ -198,8 +194,9 @@ public static class MissionScene
 	}
 
 	// Waypoints marked with gizmos, each pointing at the next; the object that follows them starts at the first.
-	private static GameObject[] Route(string name, params Vector3[] points)
+	private static GameObject[] Route(string name, GameObject follower, params Vector3[] points)
 	{
+		follower.transform.position = points[0];
 		GameObject[] route = new GameObject[points.Length];
 		for (int i = 0; i < points.Length; i++)
 			route[i] = global::Build.Object(name + (i + 1), points[i]);
