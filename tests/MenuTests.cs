@@ -38,8 +38,11 @@ public class MenuTests
 		Assert.Equal(468, Game.Drawn("Button", "MainMenu/play_off").Single().rect.y, 1); // 0.65 of 720
 		string[] keys = { "Gunship", "BlackHawk", "Mi24", "Tiger", "F16", "FirstStart", "TotalDoller", "TotalCoins" };
 		Assert.Equal(new[] { 1, 0, 0, 0, 0, 1, 0, 0 }, keys.Select(key => PlayerPrefs.GetInt(key, -1)));
-		Assert.True(Game.Shows("Total Dollers $0"));
-		Assert.True(Game.Shows("Total Coins: 0"));
+		PlayerPrefs.SetInt("TotalDoller", 7);
+		PlayerPrefs.SetInt("TotalCoins", 3);
+		Frame();
+		Assert.True(Game.Shows("Total Dollers $7"));
+		Assert.True(Game.Shows("Total Coins: 3"));
 		Assert.False(AdsManager.SharedObject().bannerShown);
 
 		Game.Press("MainMenu/play_off");
@@ -92,6 +95,7 @@ public class MenuTests
 		Assert.True(Game.Shows("MainMenu/play_off"));
 		Assert.False(Game.Shows("MainMenu/tick_off"));
 		Tap(Store);
+		Assert.False(Game.Shows("MainMenu/tick_off"));
 		Escape();
 		Assert.True(Game.Shows("MainMenu/tick_off"));
 		Game.Press("MainMenu/tick_off");
@@ -103,6 +107,7 @@ public class MenuTests
 	{
 		StartMenu();
 		Tap(Store);
+		ad menu = Game.Script<ad>("MainMenu");
 		string[] names = { "Apache", "Black Hawk", "Mi-24", "Tiger", "F-16" };
 		string[] prices = { null, "$500", "$1000", "Share ", "1000 Coins" };
 		for (int i = 0; i < names.Length; i++)
@@ -110,6 +115,8 @@ public class MenuTests
 			if (i > 0)
 				Tap(Next);
 			Assert.True(Game.Shows(names[i]));
+			Assert.True(Game.Shows(menu.HelicopterDesc[i, 1]));
+			Assert.True(Game.Shows(menu.HelicopterDesc[i, 2]));
 			int rank = (int)AppLevelData.HelicoptersRank[MainMenuScene.Aircraft[i]];
 			Assert.Equal(IconsByRank[rank].OrderBy(icon => icon), StoreIcons().OrderBy(icon => icon));
 			if (prices[i] == null)
@@ -132,7 +139,7 @@ public class MenuTests
 		PlayerPrefs.SetInt("FirstStart", 1);
 		PlayerPrefs.SetInt("Gunship", 1);
 		PlayerPrefs.SetInt("TotalDoller", 1000);
-		PlayerPrefs.SetInt("TotalCoins", 1000);
+		PlayerPrefs.SetInt("TotalCoins", 999);
 		Game.Run(1.2f);
 		Tap(Store);
 		Tap(Next);
@@ -144,7 +151,7 @@ public class MenuTests
 		Tap(Lock);
 		Assert.Equal(0, PlayerPrefs.GetInt("Mi24"));
 		Assert.Equal(500, AppLevelData.doller);
-		AppLevelData.doller += 500; // as a mission pays
+		PlayerPrefs.SetInt("TotalDoller", 1000);
 		Tap(Lock);
 		Assert.Equal(1, PlayerPrefs.GetInt("Mi24"));
 		Assert.Equal(0, AppLevelData.doller);
@@ -152,7 +159,11 @@ public class MenuTests
 		Tap("StoreMenu/ShareToUnlock");
 		Assert.Contains("Share: ", Game.Output.ToString());
 		Assert.Equal(1, PlayerPrefs.GetInt("Tiger"));
+		Assert.False(Game.Shows("Price: "));
 		Tap(Next);
+		Tap(Lock);
+		Assert.Equal(0, PlayerPrefs.GetInt("F16"));
+		PlayerPrefs.SetInt("TotalCoins", 1000);
 		Tap(Lock);
 		Assert.Equal(1, PlayerPrefs.GetInt("F16"));
 		Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
@@ -196,11 +207,11 @@ public class MenuTests
 		Assert.Equal(menu.Arr_Helicopters[presses].name, AppLevelData.PlayerHelicopter);
 		Tap(Prev);
 		Assert.Equal("Gunship", AppLevelData.PlayerHelicopter);
+		Tap(Next);
 
 		Tap(Store);
-		Assert.Equal(new[] { "BigGun_Icons", "Gun_Icon" }, StoreIcons().OrderBy(icon => icon));
+		Assert.Equal(new[] { "Big_Missile_Icon", "BigGun_Icons", "DropBombs_icon", "Gun_Icon", "Missils_icon" }, StoreIcons().OrderBy(icon => icon));
 		Assert.False(Game.Shows("locked"));
-		Tap(Next);
 		Tap(Next);
 		Assert.True(Game.Shows("locked"));
 
@@ -208,6 +219,8 @@ public class MenuTests
 		Assert.True(Game.Shows("GamePlay/Exit_title"));
 		Tap("GamePlay/cross_off");
 		Assert.True(Game.Shows("MainMenu/play_off"));
+		Tap(Store);
+		Assert.False(Game.Shows("GamePlay/Exit_title"));
 		Escape();
 		Game.Press("GamePlay/tick_off");
 		Assert.True(Host.quit);

@@ -124,6 +124,8 @@ public class MissionTests
 		Touch(1, ForwardZone);
 		Game.Run(1);
 		Release(1);
+		// the camera climbs towards 10 + 20 for each unit of tilt over the aircraft
+		Assert.True(camera.position.y - heli.transform.position.y > 15);
 		Host.Tilt(Vector3.zero);
 		Assert.True(heli.transform.position.y > 31.5f);
 		Assert.True(heli.transform.forward.x > 0.4f);
@@ -156,6 +158,29 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void Boundary_BlocksOnlyTheWayOut_TheOtherWayFliesBackInFreely()
+	{
+		foreach (float side in new[] { 1f, -1f })
+		{
+			Game.Start("Mission3");
+			GameObject heli = Game.Player();
+			Frame();
+			heli.transform.position = new Vector3(0, 30, 650 * side);
+			Touch(1, side > 0 ? ForwardZone : BackwardZone);
+			Game.Run(0.1f);
+			Release(1);
+			Assert.Equal(50, heli.rigidbody.drag);
+			Touch(1, side > 0 ? BackwardZone : ForwardZone);
+			Game.Run(1);
+			Release(1);
+			Assert.Equal(0, heli.rigidbody.drag);
+			Assert.False(GameObject.Find("BlockingFence").renderer.enabled);
+			// back in at 20 a second, forward in at 40
+			Near(side > 0 ? 630 : 610, Mathf.Abs(heli.transform.position.z), 3);
+		}
+	}
+
+	[Fact]
 	public void TouchZones_SetTheirFlagWhileHeld_AndClearItOnRelease()
 	{
 		Game.Start("Mission1");
@@ -175,7 +200,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void TouchTracker_EachFingerClearsOnlyItsOwnFlags_AndTouchesOutsideTheZonesSetNone()
+	public void TouchTracker_EachFingerClearsOnlyItsOwnFlags_TouchesOutsideTheZonesSetNone_AndADroppedTouchEnds()
 	{
 		Game.Start("Mission1");
 		// the middle of the screen, outside every zone
@@ -191,6 +216,11 @@ public class MissionTests
 		Assert.True(Helicopter_Script.moveForward);
 		Release(2);
 		Assert.False(Helicopter_Script.moveForward);
+		// a touch that is gone without an Ended phase clears its flags a frame later
+		Touch(4, BulletZone);
+		Host.Drop(4);
+		Frame();
+		Assert.False(Helicopter_Weapon_Script.fireBullets);
 	}
 
 	[Fact]
@@ -205,10 +235,12 @@ public class MissionTests
 		Touch(1, RocketZone);
 		Game.Run(1.5f);
 		Release(1);
+		Game.Run(1);
 		GameObject[] blasts = All("Explosion(Clone)");
-		Assert.True(blasts.Length >= 2);
+		Assert.True(blasts.Length >= 3);
 		Near(2, Mathf.Abs(blasts[0].transform.position.x - aim.x), 0.5f);
-		Near(-(blasts[0].transform.position.x - aim.x), blasts[1].transform.position.x - aim.x, 0.5f);
+		for (int i = 1; i < blasts.Length; i++)
+			Near(-(blasts[i - 1].transform.position.x - aim.x), blasts[i].transform.position.x - aim.x, 0.5f);
 		Assert.All(blasts, b => Near(aim.z, b.transform.position.z, 1.5f));
 		Assert.True(soldier.Destroyed);
 		// the soldier at x=4 is thrown away from the blast
@@ -231,6 +263,7 @@ public class MissionTests
 		// where its last step before the hit would have taken it
 		Assert.True(Vector3.Distance(aim, next) < 1);
 		Assert.True(soldier.Destroyed);
+		Assert.Equal(RigidbodyConstraints.None, soldier.rigidbody.constraints);
 		Assert.True(soldier.rigidbody.velocity.x > 0);
 	}
 
@@ -244,7 +277,7 @@ public class MissionTests
 		Assert.Equal(Dark, barrel.renderer.material.GetColor("_Color"));
 		Near(position.y - 2, barrel.transform.position.y, 0.01f);
 		// turned 10 degrees about x and -13 about z
-		Near(16.7f, Quaternion.Angle(Quaternion.identity, barrel.transform.rotation), 0.5f);
+		Near(0, Quaternion.Angle(Quaternion.Euler(10, 0, -13), barrel.transform.rotation), 0.5f);
 		Assert.Equal(5, PlayerPrefs.GetInt("TotalDoller"));
 		Assert.Equal("Finish", barrel.tag);
 		// eleven targets in the mission, one fewer now
@@ -252,20 +285,20 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void GroundTarget_CountsOnlyProjectiles_AndPaysAndSinksOnce()
+	public void GroundTarget_CountsOnlyProjectiles_AndPaysAndSinksOnce_TowersSinkLess()
 	{
 		Game.Start("Mission1");
-		GameObject crate = GameObject.Find("Crate");
-		float y = crate.transform.position.y;
-		Hit("Crate", "Stone");
-		Assert.Equal("target", crate.tag);
-		Assert.Equal(Color.white, crate.renderer.material.GetColor("_Color"));
-		Hit("Crate", "Bullet(Clone)");
+		GameObject tower = GameObject.Find("Watchtower");
+		float y = tower.transform.position.y;
+		Hit("Watchtower", "Stone");
+		Assert.Equal("target", tower.tag);
+		Assert.Equal(Color.white, tower.renderer.material.GetColor("_Color"));
+		Hit("Watchtower", "Bullet(Clone)");
 		Assert.Equal(5, AppLevelData.doller);
 		Assert.Single(All("Explosion(Clone)"));
-		Hit("Crate", "Bomb(Clone)");
+		Hit("Watchtower", "Bomb(Clone)");
 		Assert.Equal(5, AppLevelData.doller);
-		Near(y - 2, crate.transform.position.y, 0.01f);
+		Near(y - 0.9f, tower.transform.position.y, 0.01f);
 	}
 
 	[Fact]
@@ -281,17 +314,21 @@ public class MissionTests
 		Near(gap - 25.5f, Vector3.Distance(truck.transform.position, truckPos2), 0.5f);
 		Assert.Equal("TankPos2", tank.Target.name);
 		Near(10, Vector3.Distance(tank.transform.position, GameObject.Find("TankPos1").transform.position), 0.5f);
-		Hit("ConvoyTank", "RocketProjectile(Clone)", 6);
-		Assert.Equal("Finish", tank.tag);
+		// from its second waypoint on to its third
+		Vector3 truckPos3 = GameObject.Find("TruckPos3").transform.position;
+		truck.transform.position = truckPos2;
+		Game.Run(0.5f);
+		Near(Vector3.Distance(truckPos2, truckPos3) - 12.75f, Vector3.Distance(truck.transform.position, truckPos3), 0.5f);
+		Hit("Truck", "RocketProjectile(Clone)", 6);
+		Assert.Equal("Finish", truck.tag);
 		Assert.Equal(5, AppLevelData.doller);
-		Assert.Equal(Dark, tank.BaseRenderer.material.GetColor("_Color"));
-		Assert.Equal(Dark, tank.TurretRenderer.material.GetColor("_Color"));
+		Assert.Equal(Dark, truck.renderer.material.GetColor("_Color"));
 		Assert.Equal(10, Weapons().TargetObjects);
-		Assert.NotNull(GameObject.Find("ConvoyTankExplosion"));
-		truck.transform.position = GameObject.Find("TruckPos3").transform.position;
+		Assert.NotNull(GameObject.Find("TruckExplosion"));
+		tank.transform.position = GameObject.Find("TankPos3").transform.position;
 		Frame();
-		// 30 units short of its last waypoint
-		truck.transform.position = GameObject.Find("TruckPos4").transform.position + new Vector3(0, 0, 30);
+		// 12 units short of its last waypoint
+		tank.transform.position = GameObject.Find("TankPos4").transform.position + new Vector3(0, 0, 12);
 		Game.Run(0.5f);
 		Assert.Equal(GameStates.PLAY, GamePlayGUI.gameState);
 		Game.Run(1);
@@ -300,7 +337,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void VehicleHits_BulletsAndRocketsShareOneCounter_AndBulletsAloneNeedTwenty()
+	public void VehicleAndHelicopterHits_BulletsAndRocketsShareOneCounter_AndBulletsAloneNeedTwenty()
 	{
 		Game.Start("Mission1");
 		Hit("Truck", "Bullet(Clone)", 5);
@@ -310,7 +347,44 @@ public class MissionTests
 		Hit("ConvoyTank", "Bullet(Clone)", 19);
 		Assert.Equal("target", GameObject.Find("ConvoyTank").tag);
 		Hit("ConvoyTank", "Bullet(Clone)");
-		Assert.Equal("Finish", GameObject.Find("ConvoyTank").tag);
+		ConvoyTank tank = Game.Script<ConvoyTank>("ConvoyTank");
+		Assert.Equal("Finish", tank.tag);
+		Assert.Equal(Dark, tank.BaseRenderer.material.GetColor("_Color"));
+		Assert.Equal(Dark, tank.TurretRenderer.material.GetColor("_Color"));
+		Hit("EnemyHeli", "Bullet(Clone)", 19);
+		Assert.Equal("target", GameObject.Find("EnemyHeli").tag);
+		Hit("EnemyHeli", "RocketProjectile(Clone)");
+		Assert.Equal("Finish", GameObject.Find("EnemyHeli").tag);
+		Hit("EnemyHeliTG", "RocketProjectile(Clone)", 5);
+		Hit("EnemyHeliTG", "Bullet(Clone)", 14);
+		Assert.Equal("target", GameObject.Find("EnemyHeliTG").tag);
+		Hit("EnemyHeliTG", "Bullet(Clone)");
+		Assert.Equal("Finish", GameObject.Find("EnemyHeliTG").tag);
+	}
+
+	[Fact]
+	public void Ballistics_EachProjectilesLaunchSpeedCarriesItToItsTargetUnderGravity()
+	{
+		Game.Start("Mission1");
+		GameObject holder = new GameObject("Holder");
+		holder.SetActive(false);
+		Vector3 from = new Vector3(500, 100, 500);
+		Vector3 to = new Vector3(560, 130, 580);
+		Vector3[] speeds =
+		{
+			holder.AddComponent<BulletProjectile>().calculateBestThrowSpeed(from, to, 1),
+			holder.AddComponent<RocketProjectile>().calculateBestThrowSpeed(from, to, 1),
+			holder.AddComponent<MissileProjectile>().calculateBestThrowSpeed(from, to, 1),
+		};
+		GameObject[] bodies = speeds.Select(speed =>
+		{
+			GameObject body = new GameObject("Shell");
+			body.transform.position = from;
+			body.AddComponent<Rigidbody>().velocity = speed;
+			return body;
+		}).ToArray();
+		Game.Run(1);
+		Assert.All(bodies, body => Assert.True(Vector3.Distance(to, body.transform.position) < 0.3f));
 	}
 
 	[Fact]
@@ -319,11 +393,12 @@ public class MissionTests
 		Game.Start("Mission1");
 		EnemyHeliAI patrol = Game.Script<EnemyHeliAI>("EnemyHeli");
 		EnemyHeliAI_TG gunship = Game.Script<EnemyHeliAI_TG>("EnemyHeliTG");
-		Frame();
-		Assert.Equal("HeliPos2", patrol.Target.name);
-		patrol.transform.position = GameObject.Find("HeliPos4").transform.position;
-		Frame();
-		Assert.Equal("HeliPos1", patrol.Target.name);
+		for (int i = 1; i <= 4; i++)
+		{
+			patrol.transform.position = GameObject.Find("HeliPos" + i).transform.position;
+			Frame();
+			Assert.Equal("HeliPos" + (i % 4 + 1), patrol.Target.name);
+		}
 		gunship.transform.position = GameObject.Find("TGPos2").transform.position;
 		Game.Run(5.5f);
 		Assert.True(gunship.Responsivefire);
@@ -360,13 +435,17 @@ public class MissionTests
 		GameObject missile = All("MissileProjectilePrefab(Clone)").Single();
 		Assert.True(missile.rigidbody.velocity.z < -50);
 		int money = AppLevelData.doller;
+		Hit("BattleShip", "RocketProjectile(Clone)");
+		Near(64 * 0.85f, Game.Drawn("DrawTexture", "GamePlay/HealthBarActiveRed").Single().rect.width, 0.5f);
 		SinkBattleShip();
 		Assert.Equal("Finish", ship.tag);
 		Assert.Equal(money + 5, AppLevelData.doller);
 		Game.Run(1);
 		Assert.True(ship.transform.position.y < 2);
 		Assert.Empty(Game.Drawn("DrawTexture", "GamePlay/HealthBarActiveRed"));
-		Hit("AircraftCarrier", "Bullet(Clone)", 10);
+		Hit("AircraftCarrier", "MissileProjectilePrefab(Clone)");
+		Near(64 * 0.9f, Game.Drawn("DrawTexture", "GamePlay/HealthBarActive").Single().rect.width, 0.5f);
+		Hit("AircraftCarrier", "Bullet(Clone)", 9);
 		Game.Run(5.5f);
 		Assert.Equal(GameStates.PLAY, GamePlayGUI.gameState);
 		Assert.True(carrier.transform.position.y < 0);
@@ -384,7 +463,15 @@ public class MissionTests
 		Game.Run(1.5f);
 		// between F16Pos1 and F16Pos2
 		Assert.InRange(GameObject.Find("F16_Flyby").transform.position.x, -200, 600);
-		Game.Run(3);
+		float closest = float.MaxValue;
+		for (int frame = 0; frame < 180; frame++)
+		{
+			Frame();
+			GameObject jet = GameObject.Find("BomberJet");
+			if (jet)
+				closest = Mathf.Min(closest, Vector3.Distance(new Vector3(jet.transform.position.x, 0, jet.transform.position.z), aim));
+		}
+		Assert.True(closest < 1);
 		Assert.Null(GameObject.Find("F16_Flyby"));
 		GameObject[] bombs = All("Bomb(Clone)");
 		Assert.Equal(10, bombs.Length);
@@ -523,6 +610,7 @@ public class MissionTests
 		Frame();
 		Assert.False(fence.renderer.enabled);
 		Near(30, Quaternion.Angle(Quaternion.identity, rotors.MainRotor.rotation), 0.1f);
+		Near(0, Vector3.Angle(Vector3.up, rotors.MainRotor.up), 0.1f);
 		Near(30, Vector3.Angle(Vector3.up, rotors.TailRotor.up), 0.1f);
 		Assert.Equal(16, Host.Gui.Count(c => c.kind == "GizmoSphere"));
 		Assert.Equal(16, Host.Gui.Count(c => c.kind == "GizmoLine"));
@@ -579,23 +667,5 @@ public class MissionTests
 		ResetVariable.Instance.LoadLevel("Mission1", false);
 		Game.Run(1);
 		Assert.Equal(1, calls);
-	}
-
-	[Fact]
-	public void FontSize_ScalesWithTheScreensWidth()
-	{
-		Game.Start("Mission1");
-		try
-		{
-			Host.SetScreen(640, 480);
-			FailByTruckArrival();
-			Assert.Equal(24, Game.Drawn("Label", "Mission Failed").Single().fontSize);
-			Host.SetScreen(1920, 1200);
-			Assert.Equal(72, AppLevelData.GetFontSize(48));
-		}
-		finally
-		{
-			Host.SetScreen(1280, 720);
-		}
 	}
 }

@@ -98,6 +98,12 @@ namespace UnityEngine
 				Input.touchList[index] = new Touch { fingerId = fingerId, position = Input.touchList[index].position, phase = TouchPhase.Ended };
 		}
 
+		// The finger's touch is gone without an Ended phase, as when the device loses it.
+		public static void Drop(int fingerId)
+		{
+			Input.touchList.RemoveAll(t => t.fingerId == fingerId);
+		}
+
 		public static void Tilt(Vector3 acceleration)
 		{
 			Input.acceleration = acceleration;
