@@ -83,12 +83,8 @@ public static class Game
 	// A body of the given name thrown at a point, as a projectile of that name would arrive.
 	public static GameObject Throw(string name, Vector3 from, Vector3 at)
 	{
-		GameObject body = new GameObject(name);
-		body.transform.position = from;
-		body.AddComponent<SphereCollider>().radius = 0.3f;
-		Rigidbody rigidbody = body.AddComponent<Rigidbody>();
-		rigidbody.useGravity = false;
-		rigidbody.velocity = (at - from).normalized * 50;
+		GameObject body = Build.Ball(name, from, 0.3f);
+		Build.Body(body, 1, false, false).velocity = (at - from).normalized * 50;
 		return body;
 	}
 }

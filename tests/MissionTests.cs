@@ -378,8 +378,7 @@ public class MissionTests
 		};
 		GameObject[] bodies = speeds.Select(speed =>
 		{
-			GameObject body = new GameObject("Shell");
-			body.transform.position = from;
+			GameObject body = Build.Object("Shell", from);
 			body.AddComponent<Rigidbody>().velocity = speed;
 			return body;
 		}).ToArray();
@@ -566,8 +565,7 @@ public class MissionTests
 	public void SliderFlight_SlidersTurnAndMoveTheAircraft_WhichClimbsClearOfTheGround()
 	{
 		Game.Start("Mission1");
-		GameObject craft = new GameObject("SliderCraft");
-		craft.transform.position = new Vector3(200, 20, 200);
+		GameObject craft = Build.Object("SliderCraft", new Vector3(200, 20, 200));
 		HelicopterControlScript control = craft.AddComponent<HelicopterControlScript>();
 		Frame();
 		// near the right end of the horizontal slider along the bottom, then low on the vertical one at the right
@@ -587,21 +585,15 @@ public class MissionTests
 	public void SmallParts_FenceShowsWhileTouched_RotorsTurn_WaypointGizmos_StoreF16OnlyWhenChosen_MissileThrusts()
 	{
 		Game.Start("Mission1");
-		GameObject fence = new GameObject("TestFence");
-		fence.transform.position = new Vector3(300, 100, -300);
-		fence.AddComponent<BoxCollider>().size = new Vector3(10, 10, 1);
-		fence.AddComponent<Renderer>();
+		GameObject fence = Build.Box("TestFence", new Vector3(300, 100, -300), new Vector3(10, 10, 1));
 		fence.AddComponent<BlockingFenceScript>();
-		GameObject ball = new GameObject("Ball");
-		ball.transform.position = new Vector3(300, 100, -290);
-		ball.AddComponent<SphereCollider>();
-		ball.AddComponent<Rigidbody>().useGravity = false;
+		GameObject ball = Build.Ball("Ball", new Vector3(300, 100, -290), 0.5f);
+		Build.Body(ball, 1, false, false);
 		GameObject model = new GameObject("Model");
 		RotorsAnimation rotors = model.AddComponent<RotorsAnimation>();
 		rotors.MainRotor = new GameObject("Main").transform;
 		rotors.TailRotor = new GameObject("Tail").transform;
-		GameObject missile = new GameObject("Missile");
-		missile.transform.position = new Vector3(-300, 200, -300);
+		GameObject missile = Build.Object("Missile", new Vector3(-300, 200, -300));
 		missile.transform.rotation = Quaternion.Euler(0, 90, 0);
 		missile.AddComponent<Rigidbody>().useGravity = false;
 		missile.AddComponent<MissileHit>();
