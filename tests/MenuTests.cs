@@ -26,8 +26,6 @@ public class MenuTests
 		new[] { "Missils_icon", "Big_Missile_Icon", "DropBombs_icon", "BigGun_Icons", "Gun_Icon" },
 	};
 
-	private static bool ownScenes;
-
 	[Fact]
 	public void FirstLaunchSetsDefaultsShowsTotalsSlidesButtonsInAndShowsTheInterstitialOnce()
 	{
@@ -180,7 +178,7 @@ public class MenuTests
 	[Fact]
 	public void OtherMainMenuBlinksItsLightsLimitsItsCarouselAndShowsItsStoreAndExitDialog()
 	{
-		StartOwn("OtherMainMenu");
+		Game.Start("MainMenu1");
 		MainMenu1 menu = Game.Script<MainMenu1>("MainMenu1");
 		GameObject[] lights = { menu.Redlight1, menu.Redlight2, menu.Redlight3, menu.Redlight4 };
 		List<string> shaders = new List<string> { Transparent };
@@ -250,15 +248,20 @@ public class MenuTests
 	[Fact]
 	public void OtherMissionSelectLabelsItsTilesAndLoadsOnlyOpenMissions()
 	{
-		StartOwn("OtherSelectionMenu");
+		Game.Start("SelectionMenu1");
 		PlayerPrefs.SetInt("Level", 2);
 		Frame();
 		Assert.Equal(Enumerable.Range(1, 8).Select(n => "Mission - " + n), Host.Gui.Where(c => c.kind == "Label").Select(c => c.text));
 		Assert.Empty(Game.Drawn("Button", "SelectionMenu/level3"));
 		TouchTile("SelectionMenu/level3");
-		Assert.Equal("OtherSelectionMenu", Application.loadedLevelName);
+		Assert.Equal("SelectionMenu1", Application.loadedLevelName);
 		Game.Press("SelectionMenu/level2");
 		Assert.Equal("Mission2", Application.loadedLevelName);
+
+		Game.Start("SelectionMenu1");
+		Frame();
+		Game.Press(Back);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -297,48 +300,6 @@ public class MenuTests
 		foreach (string aircraft in unlocked)
 			PlayerPrefs.SetInt(aircraft, 1);
 		Game.Run(1.2f);
-	}
-
-	// Our scenes for the scripts no scene of the player's holds, registered after the player's own so
-	// those keep their build indices.
-	private static void StartOwn(string scene)
-	{
-		if (!ownScenes)
-		{
-			ownScenes = true;
-			Game.Start("MainMenu");
-			Host.RegisterScene("OtherMainMenu", BuildOtherMainMenu);
-			Host.RegisterScene("OtherSelectionMenu", BuildOtherSelectionMenu);
-		}
-		Game.Start(scene);
-	}
-
-	private static void BuildOtherMainMenu()
-	{
-		GameObject menu = Build.Object("MainMenu1", Vector3.zero);
-		menu.AddComponent<AudioSource>();
-		MainMenu1 script = menu.AddComponent<MainMenu1>();
-		script.shaderParticles = new Shader { name = Particles };
-		script.shaderTransparent = new Shader { name = Transparent };
-		GameObject[] lights = new GameObject[4];
-		for (int i = 0; i < lights.Length; i++)
-		{
-			lights[i] = Build.Object("Redlight" + (i + 1), new Vector3(i * 2, 3, 10));
-			lights[i].AddComponent<Renderer>().material.shader = script.shaderTransparent;
-		}
-		script.Redlight1 = lights[0];
-		script.Redlight2 = lights[1];
-		script.Redlight3 = lights[2];
-		script.Redlight4 = lights[3];
-		script.Arr_Helicopters = new[] { "Gunship", "Mi24", "F16", "BlackHawk" }.Select(name => Build.Object(name, new Vector3(0, 0, 10))).ToArray();
-	}
-
-	private static void BuildOtherSelectionMenu()
-	{
-		GameObject menu = Build.Object("SelectionMenu1", Vector3.zero);
-		SelectionMenuScript1 script = menu.AddComponent<SelectionMenuScript1>();
-		script.BackgroundGUITex = menu.AddComponent<GUITexture>();
-		script.LevelTexArr = Enumerable.Range(1, 8).Select(level => Build.Art("SelectionMenu/level" + level)).ToArray();
 	}
 
 	private static void Frame()

@@ -562,19 +562,24 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void SliderFlight_SlidersTurnAndMoveTheAircraft_WhichClimbsClearOfTheGround()
+	public void SliderFlight_SlidersTurnAndMoveTheAircraft_WhichClimbsClearOfTheGround_AndTheMissileThrustsAlongItsNose()
 	{
-		Game.Start("Mission1");
-		GameObject craft = Build.Object("SliderCraft", new Vector3(200, 20, 200));
-		HelicopterControlScript control = craft.AddComponent<HelicopterControlScript>();
+		Game.Start("HelicopterControl");
+		GameObject craft = GameObject.Find("Helicopter");
+		HelicopterControlScript control = craft.GetComponent<HelicopterControlScript>();
+		GameObject missile = GameObject.Find("Missile");
 		Frame();
+		// thrust along the missile's nose, pointed at the vehicle MissileHit looks up
+		Assert.Same(GameObject.Find("mrap_cougar4x4_veh"), missile.GetComponent<MissileHit>().target);
+		Assert.True(missile.rigidbody.velocity.magnitude > 10);
+		Near(0, Vector3.Angle(missile.transform.forward, missile.rigidbody.velocity), 0.1f);
 		// near the right end of the horizontal slider along the bottom, then low on the vertical one at the right
 		Game.Click(1100, 684);
 		Game.Click(1216, 600);
 		Near(0.9f, control.HSliderValue, 0.01f);
 		Near(0.83f, control.VSliderValue, 0.01f);
 		Game.Run(3);
-		Assert.True(craft.transform.position.z < 180);
+		Assert.True(craft.transform.position.z < -20);
 		// the horizontal slider to the right turns its nose to the right
 		Assert.True(craft.transform.forward.x > 0.3f);
 		// it climbs until more than 30 units of ground lie under its ray
@@ -582,35 +587,16 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void SmallParts_FenceShowsWhileTouched_RotorsTurn_WaypointGizmos_StoreF16OnlyWhenChosen_MissileThrusts()
+	public void SmallParts_FenceShowsWhileTouched_WaypointGizmos_RotorsTurn_StoreF16OnlyWhenChosen()
 	{
 		Game.Start("Mission1");
-		GameObject fence = Build.Box("TestFence", new Vector3(300, 100, -300), new Vector3(10, 10, 1));
-		fence.AddComponent<BlockingFenceScript>();
-		GameObject ball = Build.Ball("Ball", new Vector3(300, 100, -290), 0.5f);
-		Build.Body(ball, 1, false, false);
-		GameObject model = new GameObject("Model");
-		RotorsAnimation rotors = model.AddComponent<RotorsAnimation>();
-		rotors.MainRotor = new GameObject("Main").transform;
-		rotors.TailRotor = new GameObject("Tail").transform;
-		GameObject missile = Build.Object("Missile", new Vector3(-300, 200, -300));
-		missile.transform.rotation = Quaternion.Euler(0, 90, 0);
-		missile.AddComponent<Rigidbody>().useGravity = false;
-		missile.AddComponent<MissileHit>();
-		GameObject store = new GameObject("F16");
-		store.AddComponent<F16_Store_Script>();
+		GameObject fence = GameObject.Find("BlockingFence");
+		GameObject ball = Game.Throw("Bullet(Clone)", new Vector3(300, 100, -290), new Vector3(300, 100, -290));
 		Frame();
 		Assert.False(fence.renderer.enabled);
-		Near(30, Quaternion.Angle(Quaternion.identity, rotors.MainRotor.rotation), 0.1f);
-		Near(0, Vector3.Angle(Vector3.up, rotors.MainRotor.up), 0.1f);
-		Near(30, Vector3.Angle(Vector3.up, rotors.TailRotor.up), 0.1f);
 		Assert.Equal(16, Host.Gui.Count(c => c.kind == "GizmoSphere"));
 		Assert.Equal(16, Host.Gui.Count(c => c.kind == "GizmoLine"));
 		Assert.Contains(Host.Gui, c => c.kind == "GizmoLine" && c.text == "(0.0, 2.0, -560.0) -> (60.0, 2.0, 900.0)");
-		Assert.False(store.activeSelf);
-		// thrust along the missile's nose, turned to +x
-		Assert.True(missile.rigidbody.velocity.x > 10);
-		Near(0, missile.rigidbody.velocity.z, 0.01f);
 		ball.transform.position = fence.transform.position;
 		Game.Run(0.1f);
 		Assert.True(fence.renderer.enabled);
@@ -618,10 +604,17 @@ public class MissionTests
 		Game.Run(0.1f);
 		Assert.False(fence.renderer.enabled);
 
-		Game.Start("Mission1", AppLevelData.F16_HELI_KEY);
-		store = new GameObject("F16");
-		store.AddComponent<F16_Store_Script>();
-		Assert.True(store.activeSelf);
+		Game.Start("MainMenu");
+		GameObject[] models = Game.Script<ad>("MainMenu").Arr_Helicopters;
+		Assert.False(models[4].activeSelf);
+		RotorsAnimation rotors = models[0].GetComponent<RotorsAnimation>();
+		Frame();
+		Near(30, Quaternion.Angle(Quaternion.identity, rotors.MainRotor.rotation), 0.1f);
+		Near(0, Vector3.Angle(Vector3.up, rotors.MainRotor.up), 0.1f);
+		Near(30, Vector3.Angle(Vector3.up, rotors.TailRotor.up), 0.1f);
+
+		Game.Start("MainMenu", AppLevelData.F16_HELI_KEY);
+		Assert.True(Game.Script<ad>("MainMenu").Arr_Helicopters[4].activeSelf);
 	}
 
 	[Fact]
