@@ -51,7 +51,7 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 
 	/// <summary>
 	/// The crosshair sits at the screen's centre: the first collider along the camera's view other
-	/// than this aircraft's own, else a point far along it.
+	/// than this aircraft's own and its bullets' and rockets', else a point far along it.
 	/// </summary>
 	public virtual void UpdateCrossHair()
 	{
@@ -60,7 +60,7 @@ public class Helicopter_Weapon_Script : MonoBehaviour
 		float nearest = float.MaxValue;
 		foreach (RaycastHit hit in Physics.RaycastAll(mCamera.transform.position, direction))
 		{
-			if (hit.collider.gameObject != gameObject && hit.distance < nearest)
+			if (hit.collider.gameObject != gameObject && hit.distance < nearest && !hit.collider.GetComponent<BulletProjectile>() && !hit.collider.GetComponent<RocketProjectile>())
 			{
 				nearest = hit.distance;
 				CrossHairTargetPos = hit.point;

@@ -265,6 +265,18 @@ public class MissionTests
 		Assert.True(soldier.Destroyed);
 		Assert.Equal(RigidbodyConstraints.None, soldier.rigidbody.constraints);
 		Assert.True(soldier.rigidbody.velocity.x > 0);
+
+		// the crosshair never lands on the aircraft's own bullets and rockets in flight
+		Game.Start("Mission1");
+		Touch(1, BulletZone);
+		Touch(2, RocketZone);
+		for (int i = 0; i < 180; i++)
+		{
+			Frame();
+			Assert.DoesNotContain(Physics.OverlapSphere(Weapons().CrossHairTargetPos, 0.01f), c => c.GetComponent<BulletProjectile>() || c.GetComponent<RocketProjectile>());
+		}
+		Release(1);
+		Release(2);
 	}
 
 	[Fact]
