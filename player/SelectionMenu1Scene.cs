@@ -8,8 +8,6 @@ public static class SelectionMenu1Scene
 		GameObject menu = global::Build.Object("SelectionMenu1", Vector3.zero);
 		SelectionMenuScript1 script = menu.AddComponent<SelectionMenuScript1>();
 		script.BackgroundGUITex = menu.AddComponent<GUITexture>();
-		script.LevelTexArr = new Texture2D[8];
-		for (int i = 0; i < 8; i++)
-			script.LevelTexArr[i] = global::Build.Art("SelectionMenu/level" + (i + 1));
+		script.LevelTexArr = SelectionMenuScene.Tiles("");
 	}
 }
