@@ -57,8 +57,8 @@ public virtual void Update ()
 
 public virtual void OnCollisionEnter(Collision collision) 
 {
-// Health drops once per contact point, so one collision with several contacts can remove more than
-// 10.
+// Health drops for the first contact point only, so one collision removes 10 however many contacts
+// it has.
 foreach (ContactPoint contact in collision.contacts)
 {
 // Handle friendly fire
@@ -85,6 +85,7 @@ if(
 	   	} 
 	}
    }
+   break;
    }
 }
 

@@ -92,8 +92,9 @@ public class BattleShip_Script : MonoBehaviour
 		}
 		
 	
-		// Replaces only the pitch each frame with a sine bob of at most 0.7 degrees, keeping the
-		// steered yaw and roll.
+		// While afloat, replaces only the pitch each frame with a sine bob of at most 0.7 degrees,
+		// keeping the steered yaw and roll; a sinking ship keeps the tilt SinkShip gives it.
+		if(Exlpoded == false)
 		transform.localEulerAngles=new Vector3(0.7f* Mathf.Sin(Time.time * waveSpeed + 1.5f), transform.localEulerAngles.y,
 				transform.localEulerAngles.z);
 		
@@ -119,8 +120,8 @@ public class BattleShip_Script : MonoBehaviour
 	void OnCollisionEnter(Collision collision)
 	{
 		
-		// Damage is applied once per contact point, so a projectile touching at several points in
-		// one collision hits several times.
+		// Damage is applied for the first contact point only, so a projectile touching at several
+		// points in one collision hits once.
 		foreach (var contactPoint in collision.contacts)
 		{
 			if(contactPoint.otherCollider.gameObject.name.Equals("MissileProjectilePrefab(Clone)")
@@ -165,6 +166,7 @@ public class BattleShip_Script : MonoBehaviour
 				}
 			
 			}
+			break;
 		}
 	} 
 	

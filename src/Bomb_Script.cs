@@ -13,8 +13,7 @@ public class Bomb_Script : MonoBehaviour
     {
       foreach (ContactPoint contact in collision.contacts)
 	  {
-        // The flag limits the visual explosion to one even with several contact points; the push
-        // below still runs for each contact.
+        // Only the first contact point explodes and pushes: the loop ends after it.
         if (exploded == false)
         {
             exploded = true;
@@ -45,6 +44,7 @@ public class Bomb_Script : MonoBehaviour
 			hit.rigidbody.AddExplosionForce(power,explosionPos,radius,3.0F);
 		
 		}
+		break;
 	  }
     }
 	

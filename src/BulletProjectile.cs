@@ -81,6 +81,8 @@ public class BulletProjectile : MonoBehaviour
 		hit.rigidbody.constraints=RigidbodyConstraints.None;
 		hit.rigidbody.AddExplosionForce(power,explosionPos,radius,3.0F);
 	}
+		// One blast a collision, however many contacts it has.
+		break;
 	}
     }
 

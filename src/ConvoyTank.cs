@@ -147,6 +147,9 @@ public class ConvoyTank : MonoBehaviour {
 	
 	public void Dismantle ()
 	{
+		// A wreck is dismantled once; hits that still arrive before StopAnim pay nothing more.
+		if(gameObject.tag=="Finish")
+			return;
 		AppLevelData.doller+=5;
 		ExplosionPrefab.SetActive(true);
 		gameObject.tag="Finish";

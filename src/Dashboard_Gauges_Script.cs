@@ -15,6 +15,7 @@ public class Dashboard_Gauges_Script : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
+		helicopter_throttle=player_gameobject.GetComponent<Helicopter_Script>().rotor_Velocity;
 		RaycastHit hit=new RaycastHit();
 		Physics.Raycast(player_gameobject.transform.position - Vector3.up,-Vector3.up,out hit);
 		GUI.Label (new Rect (0, 0, 128, 128), altimeter_texture);//this is our altimeter

@@ -61,16 +61,17 @@ public class HelicopterControlScript : MonoBehaviour {
 
 		if (Input.GetAxis("Vertical") != 0) {
 			print ("vertical");
-			transform.position = Vector3.Slerp (transform.position, transform.position + Vector3.forward * Input.GetAxis ("Vertical") * 15, Time.deltaTime);
+			transform.position = Vector3.Lerp (transform.position, transform.position + transform.forward * Input.GetAxis ("Vertical") * 15, Time.deltaTime);
 		}
 
-		transform.position = Vector3.Lerp(transform.position, transform.position + Vector3.forward * VSliderValue * -10, Time.deltaTime);
+		transform.position = Vector3.Lerp(transform.position, transform.position + transform.forward * VSliderValue * -10, Time.deltaTime);
 
-		// rotation.x/y/z are quaternion components, not angles. A full slider yaws the target 350
-		// degrees.
-		to = Quaternion.Euler(transform.rotation.x + VSliderValue * -15, transform.rotation.y + HSliderValue * -350, transform.rotation.z + HSliderValue * -15);
+		// Pitch and roll lean towards the sliders' angles at the current heading. The heading turns
+		// on from where it is by a 0.5 * deltaTime share of 350 degrees a step at full slider, as a
+		// turn of its own, so that a turn past 180 degrees doesn't wrap into a short one the other way.
+		to = Quaternion.Euler(VSliderValue * -15, transform.eulerAngles.y, HSliderValue * -15);
 
-		transform.rotation = Quaternion.Lerp (transform.rotation, to, Time.deltaTime * 0.5f);
+		transform.rotation = Quaternion.Euler(0, HSliderValue * -350 * Time.deltaTime * 0.5f, 0) * Quaternion.Lerp (transform.rotation, to, Time.deltaTime * 0.5f);
 	}
 
 	

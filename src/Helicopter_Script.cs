@@ -110,15 +110,16 @@ public class Helicopter_Script : MonoBehaviour
         VerticalTorqueMultiplier = 0;
         if (moveForward)
         {
-            // Only fires if the backward side has not already claimed the boundary. It starts a 4
-            // second level restart, adds heavy drag and shows the fence.
+            // Only fires if the backward side has not already claimed the boundary. Crossing it starts
+            // one 4 second level restart, and each step out there adds heavy drag and shows the fence.
             if (DistanceVector.sqrMagnitude > range * range && !BackwardBlock)
             {
+                if (!ForwardBlock)
+                    WaitThenExecute.wait(4f, o =>
+                    {
+                        ResetVariable.Instance.LoadLevel(SceneHandler.levelname, false);
+                    });
                 ForwardBlock = true;
-                WaitThenExecute.wait(4f, o =>
-                {
-                    ResetVariable.Instance.LoadLevel(SceneHandler.levelname, false);
-                });
                 GetComponent<Rigidbody>().drag = 50;
                 BlockingFence.GetComponent<Renderer>().enabled = true;
             }
@@ -135,8 +136,9 @@ public class Helicopter_Script : MonoBehaviour
             // Velocity is overwritten each step, so the craft flies at a constant 40 units along
             // its nose whatever forces act on it.
             GetComponent<Rigidbody>().velocity = mTransform.TransformDirection(Vector3.forward * 40);
-            // Altitude changes only between 20 and 60, both bounds excluded.
-            if (mTransform.position.y > MinimumHeight && mTransform.position.y < MaximumHeight)
+            // Altitude changes between 20 and 60, both bounds excluded, and from outside them only
+            // back towards them, so a climb or dive that crosses a bound can be undone.
+            if ((mTransform.position.y > MinimumHeight || SliderInput > 0) && (mTransform.position.y < MaximumHeight || SliderInput < 0))
             {
                 if (SliderInput < 0 || SliderInput > 0)
                 {
@@ -160,11 +162,12 @@ public class Helicopter_Script : MonoBehaviour
         {
             if (DistanceVector.sqrMagnitude > range * range && !ForwardBlock)
             {
+                if (!BackwardBlock)
+                    WaitThenExecute.wait(4f, o =>
+                    {
+                        ResetVariable.Instance.LoadLevel(SceneHandler.levelname, false);
+                    });
                 BackwardBlock = true;
-                WaitThenExecute.wait(4f, o =>
-                {
-                    ResetVariable.Instance.LoadLevel(SceneHandler.levelname, false);
-                });
                 GetComponent<Rigidbody>().drag = 50;
             }
             else
@@ -178,7 +181,7 @@ public class Helicopter_Script : MonoBehaviour
             Vertical_Input = 1;
             VerticalTorqueMultiplier = -SliderInput;
             GetComponent<Rigidbody>().velocity = mTransform.TransformDirection(Vector3.forward * -20);
-            if (mTransform.position.y > MinimumHeight && mTransform.position.y < MaximumHeight)
+            if ((mTransform.position.y > MinimumHeight || SliderInput > 0) && (mTransform.position.y < MaximumHeight || SliderInput < 0))
             {
                 if (SliderInput < 0 || SliderInput > 0)
                     mTransform.position = Vector3.Lerp(mTransform.position, mTransform.position + Vector3.up * (Mathf.Abs(SliderInput) + 2) * Mathf.Sign(SliderInput), Time.deltaTime);
@@ -285,9 +288,8 @@ public class Helicopter_Script : MonoBehaviour
         //mobile control application
         rotor_Velocity = 0.002f;
 
-        // The && binds tighter than ||, so tilt below -0.8 raises rotor_Velocity at any height,
-        // while tilt above 0.8 also needs a height over 1000.
-        if(mTransform.position.y > 1000 && MouseInputHorizontal > 0.8f || MouseInputHorizontal < -0.8f)
+        // Strong tilt either way raises rotor_Velocity, only above a height of 1000.
+        if(mTransform.position.y > 1000 && (MouseInputHorizontal > 0.8f || MouseInputHorizontal < -0.8f))
         {
             rotor_Velocity = 0.010f;
             Debug.Log("In condition");

@@ -152,9 +152,9 @@ public class MainMenu1 : MonoBehaviour
 		showExit = false;
 		count = 0;
 		UnlockedHelicopter = PlayerPrefs.GetInt("HelicopterAchieved");
-		// The stored unlock count is overwritten with 2 every time the scene starts, so the read
-		// on the line above never has any effect.
-		PlayerPrefs.SetInt("HelicopterAchieved", 2);
+		// Two aircraft are unlocked until a count is saved; a saved count is kept.
+		if (UnlockedHelicopter == 0)
+			PlayerPrefs.SetInt("HelicopterAchieved", 2);
 		UnlockedHelicopter = PlayerPrefs.GetInt("HelicopterAchieved");
 		// With 2 unlocked this gives 2 locked. It assumes exactly four aircraft in total.
 		lockedHelicopter = 4 - UnlockedHelicopter;
@@ -448,6 +448,9 @@ public class MainMenu1 : MonoBehaviour
 		{
 			showMainMenu = true;
 			showExit = false;
+			// The store may have been browsing another aircraft: the main menu shows the chosen one.
+			Arr_Helicopters[count].SetActive(value: false);
+			count = Array.FindIndex(Arr_Helicopters, helicopter => helicopter.name == AppLevelData.PlayerHelicopter);
 		}
 		GUI.EndGroup();
 	}

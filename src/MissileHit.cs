@@ -13,9 +13,9 @@ public class MissileHit : MonoBehaviour
 		target = GameObject.Find("mrap_cougar4x4_veh");
 	}
 	
-	public virtual void Update ()
+	public virtual void FixedUpdate ()
 	{
-		// Applied every frame in local space, so thrust depends on frame rate.
+		// Applied every physics step in local space, so thrust doesn't depend on frame rate.
 		rigidbody.AddRelativeForce(0f, -0.1f, 1000f);
 	}
 	

@@ -17,9 +17,8 @@ public class MissileProjectile : MonoBehaviour {
 	public virtual void Start() {
 
 		targetPos = GameObject.FindGameObjectWithTag("Allied").transform.position;
-		// Scales the whole position vector from the world origin, not around the target: (100, 0,
-		// 50) times 1.1 becomes (110, 0, 55).
-		targetPos = targetPos * Random.Range(0.8f, 1.23f);
+		// Scatter: the missile falls between 0.8 and 1.23 of the way from its launch to the target.
+		targetPos = transform.position + (targetPos - transform.position) * Random.Range(0.8f, 1.23f);
 		Vector3 speed = calculateBestThrowSpeed(transform.position, targetPos, TimeToTarget);
 		// VelocityChange sets the launch velocity directly, regardless of mass.
 		rigidbody.AddForce(speed, ForceMode.VelocityChange);
@@ -55,8 +54,8 @@ public class MissileProjectile : MonoBehaviour {
 	}
 
 	public virtual void OnCollisionEnter(Collision collision) {
-		// Destroy is deferred, so the loop covers every contact. exploded limits the spawn to one
-		// explosion, but the blast force is applied once per contact.
+		// Destroy is deferred, so the blast below still runs. Only the first contact explodes, so a
+		// collision with several contacts pushes once.
 		foreach (ContactPoint contact in collision.contacts) {
 			if (!exploded) {
 				exploded = true;
@@ -82,6 +81,7 @@ public class MissileProjectile : MonoBehaviour {
 					hit.rigidbody.AddExplosionForce(power, explosionPos, radius, 3.0f);
 				}
 			}
+			break;
 		}
 	}
 

@@ -87,6 +87,8 @@ public class RocketProjectile : MonoBehaviour
 					hit.rigidbody.AddExplosionForce(power, explosionPos, radius, 3f);
 				}
 			}
+			// One blast a collision, however many contacts it has.
+			break;
 		}
 	}
 	

@@ -99,6 +99,9 @@ public virtual  void OnCollisionEnter(Collision collision)
 
 public virtual  void Dismantle() 
 {
+	// A wreck is dismantled once; hits that still arrive before StopAnim pay nothing more.
+	if(gameObject.tag=="Finish")
+		return;
 	AppLevelData.doller+=5;
 	ExplosionPrefab.SetActive(true);
 	gameObject.tag="Finish";

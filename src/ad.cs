@@ -323,10 +323,12 @@ public class ad : MonoBehaviour
         if (GUI.Button(this.StoreBtnRect.rect, string.Empty, this.StoreGUIStyle))
         {
             base.audio.PlayOneShot(this.ClickSound);
-            // Hides the current aircraft and resets the store to index 0. The store then pages
-            // through every aircraft, locked ones included.
+            // Hides the current aircraft and resets the store to index 0, which becomes the chosen
+            // aircraft, as the main menu shows it on the way back. The store then pages through every
+            // aircraft, locked ones included.
             this.Arr_Helicopters[this.count].SetActive(false);
             this.count = 0;
+            AppLevelData.PlayerHelicopter = this.Arr_Helicopters[this.count].name;
             this.showMainMenu = false;
         }
         if (GUI.Button(this.ShareBtnRect.rect, string.Empty, this.ShareGUIStyle))
@@ -401,10 +403,14 @@ public class ad : MonoBehaviour
             }
             AppLevelData.PlayerHelicopter = this.Arr_Helicopters[this.count].name;
         }
-        // The Next button is hidden once count reaches the number of unlocked aircraft minus one,
-        // e.g. 5 aircraft with 2 locked gives a limit of 2. This assumes the locked ones sit at
-        // the end of the array.
-        if (this.count != checked(Extensions.get_length(this.Arr_Helicopters) - this.LockedArray.Count - 1) && GUI.Button(new Rect((float)((float)Screen.width * 0.85f), (float)((float)Screen.height * 0.4f), (float)((float)Screen.width * 0.1f), (float)((float)Screen.height * 0.2f)), string.Empty, this.NextGUIStyle))
+        // The Next button is hidden on the last unlocked aircraft, wherever the locked ones sit.
+        // Index 0 is unlocked, so the search stops there at the latest.
+        int lastUnlocked = checked(Extensions.get_length(this.Arr_Helicopters) - 1);
+        while (this.islocked(lastUnlocked))
+        {
+            lastUnlocked--;
+        }
+        if (this.count != lastUnlocked && GUI.Button(new Rect((float)((float)Screen.width * 0.85f), (float)((float)Screen.height * 0.4f), (float)((float)Screen.width * 0.1f), (float)((float)Screen.height * 0.2f)), string.Empty, this.NextGUIStyle))
         {
             if (this.count < 4)
             {
@@ -645,6 +651,9 @@ public class ad : MonoBehaviour
         {
             this.showMainMenu = true;
             this.showExit = false;
+            // The store may have been browsing another aircraft: the main menu shows the chosen one.
+            this.Arr_Helicopters[this.count].SetActive(false);
+            this.count = Array.FindIndex(this.Arr_Helicopters, helicopter => helicopter.name == AppLevelData.PlayerHelicopter);
         }
         GUI.EndGroup();
     }

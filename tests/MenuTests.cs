@@ -73,13 +73,23 @@ public class MenuTests
 	[Fact]
 	public void CarouselSkipsLockedAircraftAndSetsTheChosenOne()
 	{
-		StartMenu("Mi24");
+		StartMenu("Mi24", "Tiger");
 		Tap(Next);
 		Assert.Equal("Mi24", AppLevelData.PlayerHelicopter);
 		Assert.Equal(new[] { "Mi24" }, OnShow());
+		// on past the next locked one too, up to the last unlocked
+		Tap(Next);
+		Assert.Equal("Tiger", AppLevelData.PlayerHelicopter);
+		Assert.False(Game.Shows(Next));
+		Tap(Prev);
 		Tap(Prev);
 		Assert.Equal("Gunship", AppLevelData.PlayerHelicopter);
 		Assert.Equal(new[] { "Gunship" }, OnShow());
+		// back from the store, the aircraft shown is the one that flies
+		Tap(Next);
+		Tap(Store);
+		Tap(Back);
+		Assert.Equal(new[] { AppLevelData.PlayerHelicopter }, OnShow());
 	}
 
 	[Fact]
@@ -94,8 +104,13 @@ public class MenuTests
 		Assert.False(Game.Shows("MainMenu/tick_off"));
 		Tap(Store);
 		Assert.False(Game.Shows("MainMenu/tick_off"));
+		// from a locked aircraft in the store, No goes back to the menu's own
+		Tap(Next);
 		Escape();
 		Assert.True(Game.Shows("MainMenu/tick_off"));
+		Tap("MainMenu/cross_off");
+		Assert.Equal(new[] { AppLevelData.PlayerHelicopter }, OnShow());
+		Escape();
 		Game.Press("MainMenu/tick_off");
 		Assert.True(Host.quit);
 	}
@@ -222,6 +237,15 @@ public class MenuTests
 		Escape();
 		Game.Press("GamePlay/tick_off");
 		Assert.True(Host.quit);
+
+		// a saved unlock count outlasts a start
+		Game.Start("MainMenu1");
+		PlayerPrefs.SetInt("HelicopterAchieved", 3);
+		Frame();
+		Tap(Next);
+		Tap(Next);
+		Assert.Equal("F16", AppLevelData.PlayerHelicopter);
+		Assert.False(Game.Shows(Next));
 	}
 
 	[Fact]

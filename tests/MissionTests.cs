@@ -130,6 +130,24 @@ public class MissionTests
 		Assert.True(heli.transform.position.y > 31.5f);
 		Assert.True(heli.transform.forward.x > 0.4f);
 		Near(10, Vector3.Distance(new Vector3(heli.transform.position.x, 0, heli.transform.position.z), new Vector3(camera.position.x, 0, camera.position.z)), 2);
+		// a climb past the top of the height band can still be undone by a dive
+		heli.transform.position = new Vector3(0, 59.9f, 0);
+		Host.Tilt(new Vector3(0, 0.5f, 0));
+		Touch(1, ForwardZone);
+		Game.Run(0.5f);
+		Assert.True(heli.transform.position.y >= 60);
+		Host.Tilt(new Vector3(0, -0.5f, 0));
+		Game.Run(0.5f);
+		Release(1);
+		Assert.True(heli.transform.position.y < 59.5f);
+		// a strong tilt either way drives the rotor alike
+		Host.Tilt(new Vector3(-0.9f, 0, 0));
+		Frame();
+		float left = flight.rotor_Velocity;
+		Host.Tilt(new Vector3(0.9f, 0, 0));
+		Frame();
+		Assert.Equal(left, flight.rotor_Velocity);
+		Host.Tilt(Vector3.zero);
 	}
 
 	[Fact]
@@ -170,6 +188,8 @@ public class MissionTests
 			Game.Run(0.1f);
 			Release(1);
 			Assert.Equal(50, heli.rigidbody.drag);
+			// one restart for the crossing, not one for each step out there
+			Assert.Single(All("WaitThenExecute"));
 			Touch(1, side > 0 ? BackwardZone : ForwardZone);
 			Game.Run(1);
 			Release(1);
@@ -333,6 +353,8 @@ public class MissionTests
 		Near(Vector3.Distance(truckPos2, truckPos3) - 12.75f, Vector3.Distance(truck.transform.position, truckPos3), 0.5f);
 		Hit("Truck", "RocketProjectile(Clone)", 6);
 		Assert.Equal("Finish", truck.tag);
+		Hit("Truck", "Bomb(Clone)");
+		// a wreck pays once, whatever hits it after
 		Assert.Equal(5, AppLevelData.doller);
 		Assert.Equal(Dark, truck.renderer.material.GetColor("_Color"));
 		Assert.Equal(10, Weapons().TargetObjects);
@@ -363,6 +385,8 @@ public class MissionTests
 		Assert.Equal("Finish", tank.tag);
 		Assert.Equal(Dark, tank.BaseRenderer.material.GetColor("_Color"));
 		Assert.Equal(Dark, tank.TurretRenderer.material.GetColor("_Color"));
+		Hit("ConvoyTank", "Bomb(Clone)");
+		Assert.Equal(10, AppLevelData.doller);
 		Hit("EnemyHeli", "Bullet(Clone)", 19);
 		Assert.Equal("target", GameObject.Find("EnemyHeli").tag);
 		Hit("EnemyHeli", "RocketProjectile(Clone)");
@@ -439,12 +463,16 @@ public class MissionTests
 		Frame();
 		AssertHealthBar(ship, "GamePlay/HealthBarActiveRed", 0.06f);
 		AssertHealthBar(carrier, "GamePlay/HealthBarActive", 0.10f);
-		// 510 from the carrier, 10 short of where it stops
-		ship.transform.position = new Vector3(0, 3, 210);
+		// 516 from the carrier, 16 short of where it stops, off to the side of the line through the origin
+		ship.transform.position = new Vector3(300, 3, 120);
 		Game.Run(8.5f);
 		Near(500, Vector3.Distance(ship.transform.position, carrier.transform.position), 0.2f);
 		GameObject missile = All("MissileProjectilePrefab(Clone)").Single();
 		Assert.True(missile.rigidbody.velocity.z < -50);
+		// its scatter lies along its line of fire from the tube to the carrier
+		Vector3 fire = carrier.transform.position - GameObject.Find("MissileTube").transform.position;
+		Vector3 flight = missile.rigidbody.velocity;
+		Near(0, (flight.x * fire.z - flight.z * fire.x) / new Vector2(flight.x, flight.z).magnitude, 0.5f);
 		int money = AppLevelData.doller;
 		Hit("BattleShip", "RocketProjectile(Clone)");
 		Near(64 * 0.85f, Game.Drawn("DrawTexture", "GamePlay/HealthBarActiveRed").Single().rect.width, 0.5f);
@@ -581,21 +609,44 @@ public class MissionTests
 		HelicopterControlScript control = craft.GetComponent<HelicopterControlScript>();
 		GameObject missile = GameObject.Find("Missile");
 		Frame();
-		// thrust along the missile's nose, pointed at the vehicle MissileHit looks up
+		// thrust along the missile's nose, pointed at the vehicle MissileHit looks up, 1000 a physics step
+		// of 0.02 s on its mass of 1, however many frames the second has
 		Assert.Same(GameObject.Find("mrap_cougar4x4_veh"), missile.GetComponent<MissileHit>().target);
-		Assert.True(missile.rigidbody.velocity.magnitude > 10);
+		Game.Run(1);
+		Near(1000, missile.rigidbody.velocity.magnitude, 25);
 		Near(0, Vector3.Angle(missile.transform.forward, missile.rigidbody.velocity), 0.1f);
-		// near the right end of the horizontal slider along the bottom, then low on the vertical one at the right
+		// the horizontal slider along the bottom turns the heading on from where it is, to the left for
+		// the right side, faster the further out, past half its range too
+		Game.Click(794, 684);
+		Near(0.3f, control.HSliderValue, 0.01f);
+		Near(-52.5f, Turn(craft.transform), 3);
 		Game.Click(1100, 684);
+		Near(-157.5f, Turn(craft.transform), 5);
+		// the vertical slider at the right, low, moves it back along its heading
+		Game.Click(640, 684);
 		Game.Click(1216, 600);
-		Near(0.9f, control.HSliderValue, 0.01f);
 		Near(0.83f, control.VSliderValue, 0.01f);
-		Game.Run(3);
-		Assert.True(craft.transform.position.z < -20);
-		// the horizontal slider to the right turns its nose to the right
-		Assert.True(craft.transform.forward.x > 0.3f);
+		Vector3 from = craft.transform.position;
+		Vector3 back = -craft.transform.forward;
+		Game.Run(2);
+		Vector3 moved = craft.transform.position - from;
+		Near(0, Vector3.Angle(new Vector3(back.x, 0, back.z), new Vector3(moved.x, 0, moved.z)), 1);
+		Assert.True(moved.magnitude > 10);
 		// it climbs until more than 30 units of ground lie under its ray
 		Near(31.1f, craft.transform.position.y, 0.2f);
+	}
+
+	// How far the heading turns in a second, in degrees, to the right when positive.
+	private static float Turn(Transform craft)
+	{
+		float turned = 0;
+		for (int frame = 0; frame < 60; frame++)
+		{
+			float heading = craft.eulerAngles.y;
+			Frame();
+			turned += Mathf.DeltaAngle(heading, craft.eulerAngles.y);
+		}
+		return turned;
 	}
 
 	[Fact]
