@@ -1,5 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections;
 using UnityEngine;
 using Boo.Lang.Runtime;
@@ -27,7 +26,7 @@ public class ad : MonoBehaviour
 
     private LTRect SoundBtnRect;
 
-    private Rect palyRect;
+    private Rect playRect;
 
     private Rect storeRect;
 
@@ -144,11 +143,11 @@ public class ad : MonoBehaviour
 
     public ad()
     {
-        this.Timer_Delay = (float)1;
+        this.Timer_Delay = 1f;
         this.IsSoundOn = true;
         // Five aircraft rows, each with four columns: name, description, left-hand specs and
         // right-hand specs. The rows follow the order of Arr_Helicopters.
-        this.HelicopterDesc = (string[,])Array.CreateInstance(typeof(string), new int[] { 5, 4 });
+        this.HelicopterDesc = new string[5, 4];
     }
 
     public virtual void Start()
@@ -208,15 +207,15 @@ public class ad : MonoBehaviour
         this.HelicoterDetails();
         // More and Share begin off the left edge, Sound and Store off the right edge, and Play
         // below the bottom of the screen. MainMenu slides them all into place.
-        this.MoreBtnRect = new LTRect((float)((float)this.w * -0.25f), (float)((float)this.h * 0.78f), (float)((float)this.w * 0.13f), (float)((float)this.h * 0.18f));
-        this.ShareBtnRect = new LTRect((float)((float)this.w * -0.25f), (float)((float)this.h * 0.78f), (float)((float)this.w * 0.13f), (float)((float)this.h * 0.18f));
-        this.PlayBtnRect = new LTRect((float)((float)this.w * 0.36f), (float)((float)this.h * 1.25f), (float)((float)this.w * 0.29f), (float)((float)this.h * 0.17f));
-        this.SoundBtnRect = new LTRect((float)((float)this.w * 1.25f), (float)((float)this.h * 0.78f), (float)((float)this.w * 0.13f), (float)((float)this.h * 0.18f));
-        this.StoreBtnRect = new LTRect((float)((float)this.w * 1.25f), (float)((float)this.h * 0.78f), (float)((float)this.w * 0.13f), (float)((float)this.h * 0.18f));
-        this.moreRect = new Rect((float)((float)this.w * 0.02f), (float)((float)this.h * 0.1f), (float)((float)this.w * 0.08f), (float)((float)this.h * 0.12f));
-        this.shareRect = new Rect((float)((float)this.w * 0.16f), (float)((float)this.h * 0.1f), (float)((float)this.w * 0.08f), (float)((float)this.h * 0.12f));
-        this.palyRect = new Rect((float)((float)this.w * 0.35f), (float)((float)this.h * 0.32f), (float)((float)this.w * 0.15f), (float)((float)this.h * 0.15f));
-        this.storeRect = new Rect((float)((float)this.w * 0.85f), (float)((float)this.h * 0.03f), (float)((float)this.w * 0.15f), (float)((float)this.h * 0.15f));
+        this.MoreBtnRect = new LTRect(this.w * -0.25f, this.h * 0.78f, this.w * 0.13f, this.h * 0.18f);
+        this.ShareBtnRect = new LTRect(this.w * -0.25f, this.h * 0.78f, this.w * 0.13f, this.h * 0.18f);
+        this.PlayBtnRect = new LTRect(this.w * 0.36f, this.h * 1.25f, this.w * 0.29f, this.h * 0.17f);
+        this.SoundBtnRect = new LTRect(this.w * 1.25f, this.h * 0.78f, this.w * 0.13f, this.h * 0.18f);
+        this.StoreBtnRect = new LTRect(this.w * 1.25f, this.h * 0.78f, this.w * 0.13f, this.h * 0.18f);
+        this.moreRect = new Rect(this.w * 0.02f, this.h * 0.1f, this.w * 0.08f, this.h * 0.12f);
+        this.shareRect = new Rect(this.w * 0.16f, this.h * 0.1f, this.w * 0.08f, this.h * 0.12f);
+        this.playRect = new Rect(this.w * 0.35f, this.h * 0.32f, this.w * 0.15f, this.h * 0.15f);
+        this.storeRect = new Rect(this.w * 0.85f, this.h * 0.03f, this.w * 0.15f, this.h * 0.15f);
         this.SoundCheck = false;
         this.ShareCheck = false;
         this.storeCheck = false;
@@ -259,8 +258,8 @@ public class ad : MonoBehaviour
 
     public virtual void MainMenu()
     {
-        GUI.Label(new Rect((float)((float)this.w * 0.72f), (float)((float)this.h * 0.05f), (float)((float)this.w * 0.2f), (float)((float)this.h * 0.2f)), RuntimeServices.op_Addition("Total Dollers $", PlayerPrefs.GetInt("TotalDoller")), this.TextStyle);
-        GUI.Label(new Rect((float)((float)this.w * 0.72f), (float)((float)this.h * 0.1f), (float)((float)this.w * 0.2f), (float)((float)this.h * 0.2f)), RuntimeServices.op_Addition("Total Coins: ", PlayerPrefs.GetInt("TotalCoins")), this.TextStyle);
+        GUI.Label(new Rect(this.w * 0.72f, this.h * 0.05f, this.w * 0.2f, this.h * 0.2f), RuntimeServices.op_Addition("Total Dollers $", PlayerPrefs.GetInt("TotalDoller")), this.TextStyle);
+        GUI.Label(new Rect(this.w * 0.72f, this.h * 0.1f, this.w * 0.2f, this.h * 0.2f), RuntimeServices.op_Addition("Total Coins: ", PlayerPrefs.GetInt("TotalCoins")), this.TextStyle);
         if (!this.SoundCheck)
         {
             GUI.DrawTexture(this.SoundBtnRect.rect, this.SoundOff);
@@ -308,11 +307,11 @@ public class ad : MonoBehaviour
             this.animated = true;
             // Targets: More to 2% of the width, Share to 16%, Sound to 71%, Store to 85%, and Play
             // up to 65% of the height.
-            LeanTween.move(this.MoreBtnRect, new Vector2((float)((float)this.w * 0.02f), this.MoreBtnRect.y), (float)1).setEase(LeanTweenType.easeOutQuad);
-            LeanTween.move(this.ShareBtnRect, new Vector2((float)((float)this.w * 0.16f), this.ShareBtnRect.y), (float)1).setEase(LeanTweenType.easeOutQuad);
-            LeanTween.move(this.PlayBtnRect, new Vector2(this.PlayBtnRect.x, (float)((float)this.h * 0.65f)), (float)1).setEase(LeanTweenType.easeOutQuad);
-            LeanTween.move(this.SoundBtnRect, new Vector2((float)((float)this.w * 0.71f), this.SoundBtnRect.y), (float)1).setEase(LeanTweenType.easeOutQuad);
-            LeanTween.move(this.StoreBtnRect, new Vector2((float)((float)this.w * 0.85f), this.StoreBtnRect.y), (float)1).setEase(LeanTweenType.easeOutQuad);
+            LeanTween.move(this.MoreBtnRect, new Vector2(this.w * 0.02f, this.MoreBtnRect.y), 1f).setEase(LeanTweenType.easeOutQuad);
+            LeanTween.move(this.ShareBtnRect, new Vector2(this.w * 0.16f, this.ShareBtnRect.y), 1f).setEase(LeanTweenType.easeOutQuad);
+            LeanTween.move(this.PlayBtnRect, new Vector2(this.PlayBtnRect.x, this.h * 0.65f), 1f).setEase(LeanTweenType.easeOutQuad);
+            LeanTween.move(this.SoundBtnRect, new Vector2(this.w * 0.71f, this.SoundBtnRect.y), 1f).setEase(LeanTweenType.easeOutQuad);
+            LeanTween.move(this.StoreBtnRect, new Vector2(this.w * 0.85f, this.StoreBtnRect.y), 1f).setEase(LeanTweenType.easeOutQuad);
         }
         // LoadLevel leaves this scene, so nothing after this click matters for the frame.
         if (GUI.Button(this.PlayBtnRect.rect, string.Empty, this.PlayGUIStyle))
@@ -363,7 +362,7 @@ public class ad : MonoBehaviour
         }
         // Prev is hidden at index 0. Since index 0 is always unlocked, the left end of the list is
         // always index 0.
-        if (this.count != 0 && GUI.Button(new Rect((float)((float)Screen.width * 0.05f), (float)((float)Screen.height * 0.4f), (float)((float)Screen.width * 0.1f), (float)((float)Screen.height * 0.2f)), string.Empty, this.PrevGUIStyle))
+        if (this.count != 0 && GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, this.PrevGUIStyle))
         {
             if (this.count > 0)
             {
@@ -405,12 +404,12 @@ public class ad : MonoBehaviour
         }
         // The Next button is hidden on the last unlocked aircraft, wherever the locked ones sit.
         // Index 0 is unlocked, so the search stops there at the latest.
-        int lastUnlocked = checked(Extensions.get_length(this.Arr_Helicopters) - 1);
+        int lastUnlocked = Extensions.get_length(this.Arr_Helicopters) - 1;
         while (this.islocked(lastUnlocked))
         {
             lastUnlocked--;
         }
-        if (this.count != lastUnlocked && GUI.Button(new Rect((float)((float)Screen.width * 0.85f), (float)((float)Screen.height * 0.4f), (float)((float)Screen.width * 0.1f), (float)((float)Screen.height * 0.2f)), string.Empty, this.NextGUIStyle))
+        if (this.count != lastUnlocked && GUI.Button(new Rect(Screen.width * 0.85f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, this.NextGUIStyle))
         {
             if (this.count < 4)
             {
@@ -454,43 +453,43 @@ public class ad : MonoBehaviour
         // coins for index 4, and nothing for 0 and 3.
         if (this.count == 1 || this.count == 2)
         {
-            GUI.Label(new Rect((float)((float)this.w * 0.72f), (float)((float)this.h * 0.05f), (float)((float)this.w * 0.2f), (float)((float)this.h * 0.2f)), RuntimeServices.op_Addition("Total Dollers $", PlayerPrefs.GetInt("TotalDoller")), this.TextStyle);
+            GUI.Label(new Rect(this.w * 0.72f, this.h * 0.05f, this.w * 0.2f, this.h * 0.2f), RuntimeServices.op_Addition("Total Dollers $", PlayerPrefs.GetInt("TotalDoller")), this.TextStyle);
         }
         else if (this.count == 4)
         {
-            GUI.Label(new Rect((float)((float)this.w * 0.72f), (float)((float)this.h * 0.05f), (float)((float)this.w * 0.2f), (float)((float)this.h * 0.2f)), RuntimeServices.op_Addition("Total Coins: ", PlayerPrefs.GetInt("TotalCoins")), this.TextStyle);
+            GUI.Label(new Rect(this.w * 0.72f, this.h * 0.05f, this.w * 0.2f, this.h * 0.2f), RuntimeServices.op_Addition("Total Coins: ", PlayerPrefs.GetInt("TotalCoins")), this.TextStyle);
         }
         // The weapon icons shown depend on the rank stored for the aircraft's name; a rank outside
         // 1 to 5 draws no icons.
         if (RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 1))
         {
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.71f), (float)((float)this.h * 0.81f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.RocketsTex);
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.82f), (float)((float)this.h * 0.81f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.GunTex);
+            GUI.DrawTexture(new Rect(this.w * 0.71f, this.h * 0.81f, this.w * 0.1f, this.h * 0.11f), this.RocketsTex);
+            GUI.DrawTexture(new Rect(this.w * 0.82f, this.h * 0.81f, this.w * 0.1f, this.h * 0.11f), this.GunTex);
         }
         else if (RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 2))
         {
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.655f), (float)((float)this.h * 0.81f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.DropBombsTex);
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.765f), (float)((float)this.h * 0.81f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.RocketsTex);
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.875f), (float)((float)this.h * 0.81f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.GunTex);
+            GUI.DrawTexture(new Rect(this.w * 0.655f, this.h * 0.81f, this.w * 0.1f, this.h * 0.11f), this.DropBombsTex);
+            GUI.DrawTexture(new Rect(this.w * 0.765f, this.h * 0.81f, this.w * 0.1f, this.h * 0.11f), this.RocketsTex);
+            GUI.DrawTexture(new Rect(this.w * 0.875f, this.h * 0.81f, this.w * 0.1f, this.h * 0.11f), this.GunTex);
         }
         else if (RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 3))
         {
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.765f), (float)((float)this.h * 0.76f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.MissilesTex);
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.655f), (float)((float)this.h * 0.88f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.DropBombsTex);
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.765f), (float)((float)this.h * 0.88f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.RocketsTex);
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.875f), (float)((float)this.h * 0.88f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.GunTex);
+            GUI.DrawTexture(new Rect(this.w * 0.765f, this.h * 0.76f, this.w * 0.1f, this.h * 0.11f), this.MissilesTex);
+            GUI.DrawTexture(new Rect(this.w * 0.655f, this.h * 0.88f, this.w * 0.1f, this.h * 0.11f), this.DropBombsTex);
+            GUI.DrawTexture(new Rect(this.w * 0.765f, this.h * 0.88f, this.w * 0.1f, this.h * 0.11f), this.RocketsTex);
+            GUI.DrawTexture(new Rect(this.w * 0.875f, this.h * 0.88f, this.w * 0.1f, this.h * 0.11f), this.GunTex);
         }
         else if (RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 4) || RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 5))
         {
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.71f), (float)((float)this.h * 0.76f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.MissilesTex);
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.82f), (float)((float)this.h * 0.76f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.BigMissileTex);
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.655f), (float)((float)this.h * 0.88f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.DropBombsTex);
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.765f), (float)((float)this.h * 0.88f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.RocketsTex);
-            GUI.DrawTexture(new Rect((float)((float)this.w * 0.875f), (float)((float)this.h * 0.88f), (float)((float)this.w * 0.1f), (float)((float)this.h * 0.11f)), this.GunTex);
+            GUI.DrawTexture(new Rect(this.w * 0.71f, this.h * 0.76f, this.w * 0.1f, this.h * 0.11f), this.MissilesTex);
+            GUI.DrawTexture(new Rect(this.w * 0.82f, this.h * 0.76f, this.w * 0.1f, this.h * 0.11f), this.BigMissileTex);
+            GUI.DrawTexture(new Rect(this.w * 0.655f, this.h * 0.88f, this.w * 0.1f, this.h * 0.11f), this.DropBombsTex);
+            GUI.DrawTexture(new Rect(this.w * 0.765f, this.h * 0.88f, this.w * 0.1f, this.h * 0.11f), this.RocketsTex);
+            GUI.DrawTexture(new Rect(this.w * 0.875f, this.h * 0.88f, this.w * 0.1f, this.h * 0.11f), this.GunTex);
         }
         // Both the y position and the height are based on the screen width, so the back button
         // keeps its shape on any aspect ratio.
-        if (GUI.Button(new Rect((float)((float)this.w * 0.05f), (float)((float)this.w * 0.025f), (float)((float)this.w * 0.25f), (float)((float)this.w * 0.075f)), string.Empty, this.BackBtnGUIStyle))
+        if (GUI.Button(new Rect(this.w * 0.05f, this.w * 0.025f, this.w * 0.25f, this.w * 0.075f), string.Empty, this.BackBtnGUIStyle))
         {
             // Returns to the main menu at index 0 and clears the press flags on the buttons.
             this.showMainMenu = true;
@@ -504,59 +503,59 @@ public class ad : MonoBehaviour
         }
         // Everything drawn from here to EndGroup uses coordinates relative to this details panel,
         // which covers 62% of the width and sits in the lower quarter of the screen.
-        Rect a = new Rect((float)((float)this.w * 0.02f), (float)((float)this.h * 0.73f), (float)((float)this.w * 0.62f), (float)((float)this.h * 0.25f));
-        GUI.BeginGroup(a);
-        GUI.DrawTexture(new Rect((float)0, (float)0, a.width, a.height), this.DetailsBgTex);
+        Rect detailsRect = new Rect(this.w * 0.02f, this.h * 0.73f, this.w * 0.62f, this.h * 0.25f);
+        GUI.BeginGroup(detailsRect);
+        GUI.DrawTexture(new Rect(0, 0, detailsRect.width, detailsRect.height), this.DetailsBgTex);
         // TextGUIStyle is shared, so each block sets its own size and colour. The block that comes
         // after depends on whatever was set last.
         this.TextGUIStyle.fontSize = AppLevelData.GetFontSize(33);
-        this.TextGUIStyle.normal.textColor = new Color((float)0.03f, (float)0.74f, (float)0.01f, (float)1);
-        GUI.Label(new Rect((float)((float)a.width * 0.01f), (float)((float)a.height * 0.07f), (float)a.width, (float)a.height), this.HelicopterDesc[this.count, System.Convert.ToInt32(0)], this.TextGUIStyle);
+        this.TextGUIStyle.normal.textColor = new Color(0.03f, 0.74f, 0.01f, 1f);
+        GUI.Label(new Rect(detailsRect.width * 0.01f, detailsRect.height * 0.07f, detailsRect.width, detailsRect.height), this.HelicopterDesc[this.count, 0], this.TextGUIStyle);
         this.TextGUIStyle.fontSize = AppLevelData.GetFontSize(46);
         this.TextGUIStyle.normal.textColor = Color.white;
-        GUI.Label(new Rect((float)((float)a.width * 0.02f), (float)((float)a.height * 0.21f), (float)((float)a.width * 0.45f), (float)a.height), this.HelicopterDesc[this.count, System.Convert.ToInt32(1)], this.TextGUIStyle);
-        this.TextGUIStyle.normal.textColor = new Color((float)0.03f, (float)0.7f, (float)0.01f, (float)1);
-        GUI.Label(new Rect((float)((float)a.width * 0.02f), (float)((float)a.height * 0.5f), (float)a.width, (float)a.height), "Top Speed: \nRange: \nWeight: ", this.TextGUIStyle);
-        GUI.Label(new Rect((float)((float)a.width * 0.51f), (float)((float)a.height * 0.5f), (float)a.width, (float)a.height), "Length: \nEngine: \n", this.TextGUIStyle);
+        GUI.Label(new Rect(detailsRect.width * 0.02f, detailsRect.height * 0.21f, detailsRect.width * 0.45f, detailsRect.height), this.HelicopterDesc[this.count, 1], this.TextGUIStyle);
+        this.TextGUIStyle.normal.textColor = new Color(0.03f, 0.7f, 0.01f, 1f);
+        GUI.Label(new Rect(detailsRect.width * 0.02f, detailsRect.height * 0.5f, detailsRect.width, detailsRect.height), "Top Speed: \nRange: \nWeight: ", this.TextGUIStyle);
+        GUI.Label(new Rect(detailsRect.width * 0.51f, detailsRect.height * 0.5f, detailsRect.width, detailsRect.height), "Length: \nEngine: \n", this.TextGUIStyle);
         this.TextGUIStyle.normal.textColor = Color.white;
-        GUI.Label(new Rect((float)((float)a.width * 0.25f), (float)((float)a.height * 0.5f), (float)a.width, (float)a.height), this.HelicopterDesc[this.count, System.Convert.ToInt32(2)], this.TextGUIStyle);
-        GUI.Label(new Rect((float)((float)a.width * 0.73f), (float)((float)a.height * 0.5f), (float)a.width, (float)a.height), this.HelicopterDesc[this.count, System.Convert.ToInt32(3)], this.TextGUIStyle);
+        GUI.Label(new Rect(detailsRect.width * 0.25f, detailsRect.height * 0.5f, detailsRect.width, detailsRect.height), this.HelicopterDesc[this.count, 2], this.TextGUIStyle);
+        GUI.Label(new Rect(detailsRect.width * 0.73f, detailsRect.height * 0.5f, detailsRect.width, detailsRect.height), this.HelicopterDesc[this.count, 3], this.TextGUIStyle);
         // A price row shows only for an aircraft that is still locked. Indices 1, 2 and 4 cost
         // dollars or coins; index 3 is unlocked by sharing instead.
         if (PlayerPrefs.GetInt("BlackHawk") == 0 && this.count == 1)
         {
             this.TextGUIStyle.fontStyle = FontStyle.Bold;
             this.TextGUIStyle.fontSize = AppLevelData.GetFontSize(26);
-            this.TextGUIStyle.normal.textColor = new Color((float)0.89f, (float)0.57f, (float)0.2f);
-            GUI.Label(new Rect((float)((float)a.width * 0.51f), (float)((float)a.height * 0.75f), (float)a.width, (float)a.height), "Price: ", this.TextGUIStyle);
+            this.TextGUIStyle.normal.textColor = new Color(0.89f, 0.57f, 0.2f);
+            GUI.Label(new Rect(detailsRect.width * 0.51f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "Price: ", this.TextGUIStyle);
             this.TextGUIStyle.normal.textColor = Color.white;
-            GUI.Label(new Rect((float)((float)a.width * 0.73f), (float)((float)a.height * 0.75f), (float)a.width, (float)a.height), "$500", this.TextGUIStyle);
+            GUI.Label(new Rect(detailsRect.width * 0.73f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "$500", this.TextGUIStyle);
         }
         if (PlayerPrefs.GetInt("Mi24") == 0 && this.count == 2)
         {
             this.TextGUIStyle.fontStyle = FontStyle.Normal;
             this.TextGUIStyle.fontSize = AppLevelData.GetFontSize(26);
-            this.TextGUIStyle.normal.textColor = new Color((float)0.89f, (float)0.57f, (float)0.2f);
-            GUI.Label(new Rect((float)((float)a.width * 0.51f), (float)((float)a.height * 0.75f), (float)a.width, (float)a.height), "Price: ", this.TextGUIStyle);
+            this.TextGUIStyle.normal.textColor = new Color(0.89f, 0.57f, 0.2f);
+            GUI.Label(new Rect(detailsRect.width * 0.51f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "Price: ", this.TextGUIStyle);
             this.TextGUIStyle.normal.textColor = Color.white;
-            GUI.Label(new Rect((float)((float)a.width * 0.73f), (float)((float)a.height * 0.75f), (float)a.width, (float)a.height), "$1000", this.TextGUIStyle);
+            GUI.Label(new Rect(detailsRect.width * 0.73f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "$1000", this.TextGUIStyle);
         }
         if (PlayerPrefs.GetInt("Tiger") == 0 && this.count == 3)
         {
             this.TextGUIStyle.fontStyle = FontStyle.Normal;
             this.TextGUIStyle.fontSize = AppLevelData.GetFontSize(26);
-            this.TextGUIStyle.normal.textColor = new Color((float)0.89f, (float)0.57f, (float)0.2f);
-            GUI.Label(new Rect((float)((float)a.width * 0.51f), (float)((float)a.height * 0.75f), (float)a.width, (float)a.height), "Price: ", this.TextGUIStyle);
-            GUI.Button(new Rect((float)((float)a.width * 0.73f), (float)((float)a.height * 0.75f), (float)a.width, (float)a.height), "Share ", this.TextGUIStyle);
+            this.TextGUIStyle.normal.textColor = new Color(0.89f, 0.57f, 0.2f);
+            GUI.Label(new Rect(detailsRect.width * 0.51f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "Price: ", this.TextGUIStyle);
+            GUI.Button(new Rect(detailsRect.width * 0.73f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "Share ", this.TextGUIStyle);
         }
         if (PlayerPrefs.GetInt("F16") == 0 && this.count == 4)
         {
             this.TextGUIStyle.fontStyle = FontStyle.Bold;
             this.TextGUIStyle.fontSize = AppLevelData.GetFontSize(26);
-            this.TextGUIStyle.normal.textColor = new Color((float)0.89f, (float)0.57f, (float)0.2f);
-            GUI.Label(new Rect((float)((float)a.width * 0.51f), (float)((float)a.height * 0.75f), (float)a.width, (float)a.height), "Price: ", this.TextGUIStyle);
+            this.TextGUIStyle.normal.textColor = new Color(0.89f, 0.57f, 0.2f);
+            GUI.Label(new Rect(detailsRect.width * 0.51f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "Price: ", this.TextGUIStyle);
             this.TextGUIStyle.normal.textColor = Color.white;
-            GUI.Label(new Rect((float)((float)a.width * 0.73f), (float)((float)a.height * 0.75f), (float)a.width, (float)a.height), "1000 Coins", this.TextGUIStyle);
+            GUI.Label(new Rect(detailsRect.width * 0.73f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "1000 Coins", this.TextGUIStyle);
         }
         GUI.EndGroup();
         // The lock button sits over the model and is drawn in screen coordinates, outside the
@@ -604,7 +603,7 @@ public class ad : MonoBehaviour
         // In the store, Prev and Next step through all aircraft, locked ones included, so their
         // price and lock button can be shown. Only the aircraft being left is hidden here; Update
         // turns the new one on during the next frame.
-        if (this.count != 0 && GUI.Button(new Rect((float)((float)Screen.width * 0.05f), (float)((float)Screen.height * 0.4f), (float)((float)Screen.width * 0.1f), (float)((float)Screen.height * 0.2f)), string.Empty, this.PrevGUIStyle))
+        if (this.count != 0 && GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, this.PrevGUIStyle))
         {
             if (this.count > 0)
             {
@@ -620,7 +619,7 @@ public class ad : MonoBehaviour
         }
         // The limit here is the array length minus one, so every aircraft up to index 4 can be
         // browsed.
-        if (this.count != checked(Extensions.get_length(this.Arr_Helicopters) - 1) && GUI.Button(new Rect((float)((float)Screen.width * 0.85f), (float)((float)Screen.height * 0.4f), (float)((float)Screen.width * 0.1f), (float)((float)Screen.height * 0.2f)), string.Empty, this.NextGUIStyle))
+        if (this.count != Extensions.get_length(this.Arr_Helicopters) - 1 && GUI.Button(new Rect(Screen.width * 0.85f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, this.NextGUIStyle))
         {
             if (this.count < 4)
             {
@@ -638,16 +637,16 @@ public class ad : MonoBehaviour
 
     public virtual void ExitDialog()
     {
-        GUI.DrawTexture(new Rect((float)0, (float)0, (float)this.w, (float)this.h), this.DialogBgTex);
+        GUI.DrawTexture(new Rect(0, 0, this.w, this.h), this.DialogBgTex);
         GUI.BeginGroup(this.DialogBoxRect);
-        GUI.DrawTexture(new Rect((float)0, (float)0, this.DialogBoxRect.width, this.DialogBoxRect.height), this.ExitTex);
+        GUI.DrawTexture(new Rect(0, 0, this.DialogBoxRect.width, this.DialogBoxRect.height), this.ExitTex);
         // The button height is also based on the dialog width, which keeps the Yes and No buttons
         // at a 2:1 shape on any aspect ratio.
-        if (GUI.Button(new Rect((float)((float)this.DialogBoxRect.width * 0.25f), (float)((float)this.DialogBoxRect.height * 0.5f), (float)((float)this.DialogBoxRect.width * 0.2f), (float)((float)this.DialogBoxRect.width * 0.1f)), string.Empty, this.YesBtnStyle))
+        if (GUI.Button(new Rect(this.DialogBoxRect.width * 0.25f, this.DialogBoxRect.height * 0.5f, this.DialogBoxRect.width * 0.2f, this.DialogBoxRect.width * 0.1f), string.Empty, this.YesBtnStyle))
         {
             Application.Quit();
         }
-        if (GUI.Button(new Rect((float)((float)this.DialogBoxRect.width * 0.53f), (float)((float)this.DialogBoxRect.height * 0.5f), (float)((float)this.DialogBoxRect.width * 0.2f), (float)((float)this.DialogBoxRect.width * 0.1f)), string.Empty, this.NoBtnStyle))
+        if (GUI.Button(new Rect(this.DialogBoxRect.width * 0.53f, this.DialogBoxRect.height * 0.5f, this.DialogBoxRect.width * 0.2f, this.DialogBoxRect.width * 0.1f), string.Empty, this.NoBtnStyle))
         {
             this.showMainMenu = true;
             this.showExit = false;
@@ -694,7 +693,7 @@ public class ad : MonoBehaviour
         this.ShareToUnLockedTex.normal.background = (Texture2D)Resources.Load("StoreMenu/ShareToUnlock");
         // The dialog is twice as wide as it is tall and centred on screen. Its height comes from
         // the width too, e.g. w=1280, h=720 gives a 896x448 box at (192, 272).
-        this.DialogBoxRect = new Rect((float)((float)this.w * 0.5f - (float)this.w * 0.35f), (float)((float)this.h * 0.5f - (float)this.w * 0.175f), (float)((float)this.w * 0.7f), (float)((float)this.w * 0.35f));
+        this.DialogBoxRect = new Rect(this.w * 0.5f - this.w * 0.35f, this.h * 0.5f - this.w * 0.175f, this.w * 0.7f, this.w * 0.35f);
         this.DialogBgTex = (Texture2D)Resources.Load("GamePlay/dialog_bg");
         this.ExitTex = (Texture2D)Resources.Load("MainMenu/Exit_title");
         this.YesBtnStyle.normal.background = (Texture2D)Resources.Load("MainMenu/tick_off");
@@ -712,23 +711,23 @@ public class ad : MonoBehaviour
     /// </summary>
     public virtual void HelicoterDetails()
     {
-        this.HelicopterDesc[0, System.Convert.ToInt32(0)] = "Apache";
+        this.HelicopterDesc[0, 0] = "Apache";
         this.HelicopterDesc[0, 1] = "Apache is a four-blade, twin-engine attack helicopter with tailwheel-type \nlanding gear arrangement.";
         this.HelicopterDesc[0, 2] = "293 km/h \n2220 km \n4,218 kg";
         this.HelicopterDesc[0, 3] = "18 \nTurboshaft";
-        this.HelicopterDesc[1, System.Convert.ToInt32(0)] = "Black Hawk";
+        this.HelicopterDesc[1, 0] = "Black Hawk";
         this.HelicopterDesc[1, 1] = "The Sikorsky UH-60 Black Hawk is a four-bladed,twin-engine, medium-lift \nutility helicopter.";
         this.HelicopterDesc[1, 2] = "294 km/h \n2,220 km \n4,819 kg";
         this.HelicopterDesc[1, 3] = "19.76 m\nT700";
-        this.HelicopterDesc[2, System.Convert.ToInt32(0)] = "Mi-24";
+        this.HelicopterDesc[2, 0] = "Mi-24";
         this.HelicopterDesc[2, 1] = "The Mi-24 is a large helicopter gunship, attack helicopter and low-capacity\ntroop transport.";
         this.HelicopterDesc[2, 2] = "332 km/h \n450 km \n8,500 kg";
         this.HelicopterDesc[2, 3] = "17\nLHTEC T800";
-        this.HelicopterDesc[3, System.Convert.ToInt32(0)] = "Tiger";
+        this.HelicopterDesc[3, 0] = "Tiger";
         this.HelicopterDesc[3, 1] = "The Eurocopter Tiger is four-bladed, twin-engined attack helicopter which\nfirst entered service in 2003. In Germany it's known as Tiger.";
         this.HelicopterDesc[3, 2] = "290 km/h \n800 km \n3060 kg";
         this.HelicopterDesc[3, 3] = "16 m \nMTR-390";
-        this.HelicopterDesc[4, System.Convert.ToInt32(0)] = "F-16";
+        this.HelicopterDesc[4, 0] = "F-16";
         this.HelicopterDesc[4, 1] = "F-16 Fighting Falcon is a single-engine multirole fighter aircraft \noriginally developed by General Dynamics.";
         this.HelicopterDesc[4, 2] = "2175 km/h \n4220 km \n8570 kg";
         this.HelicopterDesc[4, 3] = "15 m \nF110-GE-100";
@@ -740,7 +739,7 @@ public class ad : MonoBehaviour
     /// </summary>
     public virtual bool islocked(int index)
     {
-        return this.LockedArray.Contains(index) ? true : false;
+        return this.LockedArray.Contains(index);
     }
 
     public virtual void Main()
