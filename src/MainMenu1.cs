@@ -116,7 +116,7 @@ public class MainMenu1 : MonoBehaviour
 	/// Rows are aircraft 0-3 and columns are name, description and spec lines. The spec lines
 	/// follow the label order drawn in StoreUI.
 	/// </summary>
-	public string[,] multiDimensionalArray;
+	public string[,] HelicopterDesc;
 
 	public MainMenu1()
 	{
@@ -124,28 +124,24 @@ public class MainMenu1 : MonoBehaviour
 		SoundOn = true;
 		// Creates a 4 x 3 string grid, matching the four aircraft and three columns filled in
 		// Start.
-		multiDimensionalArray = (string[,])System.Array.CreateInstance(typeof(string), new int[2]
-		{
-			4,
-			3
-		});
+		HelicopterDesc = new string[4, 3];
 	}
 
 	public virtual void Start()
 	{
-		multiDimensionalArray[0, 0] = "Apache";
-		multiDimensionalArray[0, 1] = "Apache is a four-blade, twin-engine \nattack helicopter with a tailwheel-type \nlanding gear arrangement, and a \ntandem cockpit for a two-man crew.";
-		multiDimensionalArray[0, 2] = "293 km/h \n2220 km \n4,218 kg \n18 \n15 m \nTurboshaft \n1983";
-		multiDimensionalArray[1, 0] = "Mi-24";
-		multiDimensionalArray[1, 1] = "The Mi-24 is a large helicopter gunship \nand attack helicopter and low-capacity \ntroop transport with room for eight \npassengers. It is produced by Mil \nMoscow Helicopter Plant and operated \nsince 1972 by the Soviet Air Force.";
-		multiDimensionalArray[1, 2] = "332 km/h \n450 km \n8,500 kg \n17 \n17 m \nLHTEC T800 \nOctober 19, 1969";
-		multiDimensionalArray[2, 0] = "F-16";
-		multiDimensionalArray[2, 1] = "F-16 Fighting Falcon is a single-engine \nmultirole fighter aircraft originally \ndeveloped by General Dynamics for \nthe United States Air Force.";
-		multiDimensionalArray[2, 2] = "2400 km/h \n4220 km \n8570 kg\n15 m \n9.96 m \nF110-GE-100  \nJanuary 20, 1974";
-		multiDimensionalArray[3, 0] = "BlackHawk";
-		multiDimensionalArray[3, 1] = "BlackHawk Fighting Falcon is a single-engine \nmultirole fighter aircraft originally \ndeveloped by General Dynamics for \nthe United States Air Force.";
-		multiDimensionalArray[3, 2] = "2400 km/h \n4220 km \n8570 kg\n15 m \n9.96 m \nF110-GE-100  \nJanuary 20, 1974";
-		print(multiDimensionalArray[0, 2]);
+		HelicopterDesc[0, 0] = "Apache";
+		HelicopterDesc[0, 1] = "Apache is a four-blade, twin-engine \nattack helicopter with a tailwheel-type \nlanding gear arrangement, and a \ntandem cockpit for a two-man crew.";
+		HelicopterDesc[0, 2] = "293 km/h \n2220 km \n4,218 kg \n18 \n15 m \nTurboshaft \n1983";
+		HelicopterDesc[1, 0] = "Mi-24";
+		HelicopterDesc[1, 1] = "The Mi-24 is a large helicopter gunship \nand attack helicopter and low-capacity \ntroop transport with room for eight \npassengers. It is produced by Mil \nMoscow Helicopter Plant and operated \nsince 1972 by the Soviet Air Force.";
+		HelicopterDesc[1, 2] = "332 km/h \n450 km \n8,500 kg \n17 \n17 m \nLHTEC T800 \nOctober 19, 1969";
+		HelicopterDesc[2, 0] = "F-16";
+		HelicopterDesc[2, 1] = "F-16 Fighting Falcon is a single-engine \nmultirole fighter aircraft originally \ndeveloped by General Dynamics for \nthe United States Air Force.";
+		HelicopterDesc[2, 2] = "2400 km/h \n4220 km \n8570 kg\n15 m \n9.96 m \nF110-GE-100  \nJanuary 20, 1974";
+		HelicopterDesc[3, 0] = "BlackHawk";
+		HelicopterDesc[3, 1] = "BlackHawk Fighting Falcon is a single-engine \nmultirole fighter aircraft originally \ndeveloped by General Dynamics for \nthe United States Air Force.";
+		HelicopterDesc[3, 2] = "2400 km/h \n4220 km \n8570 kg\n15 m \n9.96 m \nF110-GE-100  \nJanuary 20, 1974";
+		print(HelicopterDesc[0, 2]);
 		w = Screen.width;
 		h = Screen.height;
 		showMainMenu = true;
@@ -164,12 +160,12 @@ public class MainMenu1 : MonoBehaviour
 		AppLevelData.PlayerHelicopter = Arr_Helicopters[0].name;
 		// Play and Store start off screen, at 1.75w and -1.05w. MainMenu then tweens them in to
 		// 0.75w and 0.05w.
-		PlayBtnRect = new LTRect((float)w * 1.75f, (float)h * 0.6f, (float)w * 0.2f, (float)w * 0.2f);
-		StoreBtnRect = new LTRect((float)w * -1.05f, (float)h * 0.6f, (float)w * 0.2f, (float)w * 0.2f);
+		PlayBtnRect = new LTRect(w * 1.75f, h * 0.6f, w * 0.2f, w * 0.2f);
+		StoreBtnRect = new LTRect(w * -1.05f, h * 0.6f, w * 0.2f, w * 0.2f);
 		// The bottom-row buttons start at 1.71h, below the screen, and slide up to 0.71h.
-		ShareBtnRect = new LTRect((float)w * 0.28f, (float)h * 1.71f, (float)w * 0.13f, (float)w * 0.07f);
-		MoreBtnRect = new LTRect((float)w * 0.43f, (float)h * 1.71f, (float)w * 0.13f, (float)w * 0.07f);
-		SoundBtnRect = new LTRect((float)w * 0.58f, (float)h * 1.71f, (float)w * 0.13f, (float)w * 0.07f);
+		ShareBtnRect = new LTRect(w * 0.28f, h * 1.71f, w * 0.13f, w * 0.07f);
+		MoreBtnRect = new LTRect(w * 0.43f, h * 1.71f, w * 0.13f, w * 0.07f);
+		SoundBtnRect = new LTRect(w * 0.58f, h * 1.71f, w * 0.13f, w * 0.07f);
 		FacebookTex.normal.background = (Texture2D)Resources.Load("MainMenu/facebook");
 		GooglePlusTex.normal.background = (Texture2D)Resources.Load("MainMenu/googleplus");
 		PlayGUIStyle.normal.background = (Texture2D)Resources.Load("MainMenu/play_off");
@@ -202,7 +198,7 @@ public class MainMenu1 : MonoBehaviour
 		DetailsBgTex = (Texture2D)Resources.Load("StoreMenu/store_dialog");
 		// Centred box 0.7w wide and 0.35w tall. Both sizes use the width, so the box keeps a 2:1
 		// ratio on any screen. For a 1000x600 screen it is at (150, 125) and is 700x350.
-		DialogBoxRect = new Rect((float)w * 0.5f - (float)w * 0.35f, (float)h * 0.5f - (float)w * 0.175f, (float)w * 0.7f, (float)w * 0.35f);
+		DialogBoxRect = new Rect(w * 0.5f - w * 0.35f, h * 0.5f - w * 0.175f, w * 0.7f, w * 0.35f);
 		DialogBgTex = (Texture2D)Resources.Load("GamePlay/dialog_bg");
 		DialogBoxTex = (Texture2D)Resources.Load("GamePlay/level_box");
 		ExitTex = (Texture2D)Resources.Load("GamePlay/Exit_title");
@@ -219,17 +215,17 @@ public class MainMenu1 : MonoBehaviour
 	{
 		// Only the current aircraft is switched on here. Other aircraft are switched off only when
 		// the carousel moves.
-		Arr_Helicopters[count].SetActive(value: true);
-		string name = Redlight1.renderer.material.shader.name;
+		Arr_Helicopters[count].SetActive(true);
+		string shaderName = Redlight1.renderer.material.shader.name;
 		Timer += Time.deltaTime;
 		// Once every Timer_Delay seconds (1 s) the four lights swap between the two shaders, which
 		// makes them blink.
-		if (!(Timer < Timer_Delay))
+		if (Timer >= Timer_Delay)
 		{
 			Timer = 0f;
 			// The shader name string is compared, not the assigned Shader object. It must match
 			// shaderParticles' name exactly, otherwise the lights stay on the particles shader.
-			if (!name.Equals("Mobile/Particles/VertexLit Blended"))
+			if (!shaderName.Equals("Mobile/Particles/VertexLit Blended"))
 			{
 				Redlight1.renderer.material.shader = shaderParticles;
 				Redlight2.renderer.material.shader = shaderParticles;
@@ -275,16 +271,16 @@ public class MainMenu1 : MonoBehaviour
 		if (!animated)
 		{
 			animated = true;
-			LeanTween.move(PlayBtnRect, new Vector2((float)w * 0.75f, PlayBtnRect.y), 1f).setEase(LeanTweenType.easeOutQuad);
-			LeanTween.move(StoreBtnRect, new Vector2((float)w * 0.05f, StoreBtnRect.y), 1f).setEase(LeanTweenType.easeOutQuad);
-			LeanTween.move(ShareBtnRect, new Vector2(ShareBtnRect.x, (float)h * 0.71f), 1f).setEase(LeanTweenType.easeOutQuad);
-			LeanTween.move(MoreBtnRect, new Vector2(MoreBtnRect.x, (float)h * 0.71f), 1f).setEase(LeanTweenType.easeOutQuad);
-			LeanTween.move(SoundBtnRect, new Vector2(SoundBtnRect.x, (float)h * 0.71f), 1f).setEase(LeanTweenType.easeOutQuad);
+			LeanTween.move(PlayBtnRect, new Vector2(w * 0.75f, PlayBtnRect.y), 1f).setEase(LeanTweenType.easeOutQuad);
+			LeanTween.move(StoreBtnRect, new Vector2(w * 0.05f, StoreBtnRect.y), 1f).setEase(LeanTweenType.easeOutQuad);
+			LeanTween.move(ShareBtnRect, new Vector2(ShareBtnRect.x, h * 0.71f), 1f).setEase(LeanTweenType.easeOutQuad);
+			LeanTween.move(MoreBtnRect, new Vector2(MoreBtnRect.x, h * 0.71f), 1f).setEase(LeanTweenType.easeOutQuad);
+			LeanTween.move(SoundBtnRect, new Vector2(SoundBtnRect.x, h * 0.71f), 1f).setEase(LeanTweenType.easeOutQuad);
 		}
-		if (GUI.Button(new Rect((float)w * 0.02f, (float)h * 0.02f, (float)w * 0.06f, (float)w * 0.06f), string.Empty, FacebookTex))
+		if (GUI.Button(new Rect(w * 0.02f, h * 0.02f, w * 0.06f, w * 0.06f), string.Empty, FacebookTex))
 		{
 		}
-		if (GUI.Button(new Rect((float)w * 0.11f, (float)h * 0.02f, (float)w * 0.06f, (float)w * 0.06f), string.Empty, GooglePlusTex))
+		if (GUI.Button(new Rect(w * 0.11f, h * 0.02f, w * 0.06f, w * 0.06f), string.Empty, GooglePlusTex))
 		{
 		}
 		if (GUI.Button(PlayBtnRect.rect, string.Empty, PlayGUIStyle))
@@ -324,7 +320,7 @@ public class MainMenu1 : MonoBehaviour
 			}
 		}
 		// Prev is hidden on the first aircraft, so count cannot drop below 0.
-		if (count != 0 && GUI.Button(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), string.Empty, PrevGUIStyle))
+		if (count != 0 && GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, PrevGUIStyle))
 		{
 			if (count > 0)
 			{
@@ -334,14 +330,14 @@ public class MainMenu1 : MonoBehaviour
 			{
 				if (i != count)
 				{
-					Arr_Helicopters[i].SetActive(value: false);
+					Arr_Helicopters[i].SetActive(false);
 				}
 			}
 			AppLevelData.PlayerHelicopter = Arr_Helicopters[count].name;
 		}
 		// Next is hidden on the last unlocked aircraft, so the main menu can only select unlocked
 		// aircraft. With UnlockedHelicopter 2, count stays at 0 or 1.
-		if (count != UnlockedHelicopter - 1 && GUI.Button(new Rect((float)Screen.width * 0.85f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), string.Empty, NextGUIStyle))
+		if (count != UnlockedHelicopter - 1 && GUI.Button(new Rect(Screen.width * 0.85f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, NextGUIStyle))
 		{
 			// The cap of 3 matches four aircraft. Arr_Helicopters.Length is not checked here.
 			if (count < 3)
@@ -352,7 +348,7 @@ public class MainMenu1 : MonoBehaviour
 			{
 				if (j != count)
 				{
-					Arr_Helicopters[j].SetActive(value: false);
+					Arr_Helicopters[j].SetActive(false);
 				}
 			}
 			AppLevelData.PlayerHelicopter = Arr_Helicopters[count].name;
@@ -365,25 +361,25 @@ public class MainMenu1 : MonoBehaviour
 	/// </summary>
 	public virtual void StoreUI()
 	{
-		GUI.DrawTexture(new Rect((float)w * 0.84f, (float)h * 0.04f, (float)w * 0.07f, (float)w * 0.07f), GunTex);
+		GUI.DrawTexture(new Rect(w * 0.84f, h * 0.04f, w * 0.07f, w * 0.07f), GunTex);
 		// Which weapon icons appear depends on the aircraft key. The gun icon is always shown, and
 		// the big missile is shown only for MI24.
 		if (AppLevelData.PlayerHelicopter == AppLevelData.GUNSHIP_HELI_KEY || AppLevelData.PlayerHelicopter == AppLevelData.MI24_HELI_KEY)
 		{
-			GUI.DrawTexture(new Rect((float)w * 0.74f, (float)h * 0.04f, (float)w * 0.07f, (float)w * 0.07f), RocketsTex);
+			GUI.DrawTexture(new Rect(w * 0.74f, h * 0.04f, w * 0.07f, w * 0.07f), RocketsTex);
 		}
 		if (AppLevelData.PlayerHelicopter == AppLevelData.F16_HELI_KEY || AppLevelData.PlayerHelicopter == AppLevelData.MI24_HELI_KEY)
 		{
-			GUI.DrawTexture(new Rect((float)w * 0.8f, (float)h * 0.19f, (float)w * 0.07f, (float)w * 0.07f), MissilesTex);
-			GUI.DrawTexture(new Rect((float)w * 0.9f, (float)h * 0.19f, (float)w * 0.07f, (float)w * 0.07f), DropBombsTex);
+			GUI.DrawTexture(new Rect(w * 0.8f, h * 0.19f, w * 0.07f, w * 0.07f), MissilesTex);
+			GUI.DrawTexture(new Rect(w * 0.9f, h * 0.19f, w * 0.07f, w * 0.07f), DropBombsTex);
 		}
 		if (AppLevelData.PlayerHelicopter == AppLevelData.MI24_HELI_KEY)
 		{
-			GUI.DrawTexture(new Rect((float)w * 0.76f, (float)h * 0.34f, (float)w * 0.07f, (float)w * 0.07f), BigMissileTex);
+			GUI.DrawTexture(new Rect(w * 0.76f, h * 0.34f, w * 0.07f, w * 0.07f), BigMissileTex);
 		}
 		// The details panel is centred and sits along the bottom edge. Its height uses the width,
 		// 0.18w, with a 0.01w gap below.
-		Rect position = new Rect((float)w * 0.5f - (float)w * 0.325f, (float)h - (float)w * 0.19f, (float)w * 0.65f, (float)w * 0.18f);
+		Rect position = new Rect(w * 0.5f - w * 0.325f, h - w * 0.19f, w * 0.65f, w * 0.18f);
 		GUI.BeginGroup(position);
 		GUI.DrawTexture(new Rect(0f, 0f, position.width, position.height), DetailsBgTex);
 		TextGUIStyle.normal.textColor = new Color(0.93f, 0.77f, 0.32f, 1f);
@@ -399,9 +395,9 @@ public class MainMenu1 : MonoBehaviour
 		// show the lock icon.
 		if (count + 1 > UnlockedHelicopter)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.36f, (float)Screen.width * 0.2f, (float)Screen.width * 0.2f), LockedTex);
+			GUI.DrawTexture(new Rect(Screen.width * 0.4f, Screen.height * 0.36f, Screen.width * 0.2f, Screen.width * 0.2f), LockedTex);
 		}
-		if (count != 0 && GUI.Button(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), string.Empty, PrevGUIStyle))
+		if (count != 0 && GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, PrevGUIStyle))
 		{
 			if (count > 0)
 			{
@@ -411,12 +407,12 @@ public class MainMenu1 : MonoBehaviour
 			{
 				if (i != count)
 				{
-					Arr_Helicopters[i].SetActive(value: false);
+					Arr_Helicopters[i].SetActive(false);
 				}
 			}
 		}
 		// In the store, Next goes all the way to the last array entry, unlike the main menu.
-		if (count != Arr_Helicopters.Length - 1 && GUI.Button(new Rect((float)Screen.width * 0.85f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), string.Empty, NextGUIStyle))
+		if (count != Arr_Helicopters.Length - 1 && GUI.Button(new Rect(Screen.width * 0.85f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, NextGUIStyle))
 		{
 			if (count < 3)
 			{
@@ -426,7 +422,7 @@ public class MainMenu1 : MonoBehaviour
 			{
 				if (j != count)
 				{
-					Arr_Helicopters[j].SetActive(value: false);
+					Arr_Helicopters[j].SetActive(false);
 				}
 			}
 		}
@@ -435,7 +431,7 @@ public class MainMenu1 : MonoBehaviour
 	public virtual void ExitDialog()
 	{
 		// A full-screen background is drawn before the box, covering the menu behind it.
-		GUI.DrawTexture(new Rect(0f, 0f, (float)w, (float)h), DialogBgTex);
+		GUI.DrawTexture(new Rect(0f, 0f, w, h), DialogBgTex);
 		GUI.BeginGroup(DialogBoxRect);
 		// Positions inside the group are relative to DialogBoxRect's top-left corner.
 		GUI.DrawTexture(new Rect(0f, 0f, DialogBoxRect.width, DialogBoxRect.height), DialogBoxTex);
@@ -449,7 +445,7 @@ public class MainMenu1 : MonoBehaviour
 			showMainMenu = true;
 			showExit = false;
 			// The store may have been browsing another aircraft: the main menu shows the chosen one.
-			Arr_Helicopters[count].SetActive(value: false);
+			Arr_Helicopters[count].SetActive(false);
 			count = Array.FindIndex(Arr_Helicopters, helicopter => helicopter.name == AppLevelData.PlayerHelicopter);
 		}
 		GUI.EndGroup();
