@@ -10,7 +10,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Helicopter_Script : MonoBehaviour

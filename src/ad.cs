@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Main menu and hangar screen. OnGUI shows one of three views at a time: the main menu, the exit
@@ -192,7 +190,7 @@ public class ad : MonoBehaviour
         }
         // Only the aircraft at count, which starts at 0, stays active. Update switches it back on
         // every frame.
-        for (int j = 0; j < Extensions.get_length(this.Arr_Helicopters); j++)
+        for (int j = 0; j < this.Arr_Helicopters.Length; j++)
         {
             if (j != this.count)
             {
@@ -258,8 +256,8 @@ public class ad : MonoBehaviour
 
     public virtual void MainMenu()
     {
-        GUI.Label(new Rect(this.w * 0.72f, this.h * 0.05f, this.w * 0.2f, this.h * 0.2f), RuntimeServices.op_Addition("Total Dollers $", PlayerPrefs.GetInt("TotalDoller")), this.TextStyle);
-        GUI.Label(new Rect(this.w * 0.72f, this.h * 0.1f, this.w * 0.2f, this.h * 0.2f), RuntimeServices.op_Addition("Total Coins: ", PlayerPrefs.GetInt("TotalCoins")), this.TextStyle);
+        GUI.Label(new Rect(this.w * 0.72f, this.h * 0.05f, this.w * 0.2f, this.h * 0.2f), "Total Dollers $" + PlayerPrefs.GetInt("TotalDoller"), this.TextStyle);
+        GUI.Label(new Rect(this.w * 0.72f, this.h * 0.1f, this.w * 0.2f, this.h * 0.2f), "Total Coins: " + PlayerPrefs.GetInt("TotalCoins"), this.TextStyle);
         if (!this.SoundCheck)
         {
             GUI.DrawTexture(this.SoundBtnRect.rect, this.SoundOff);
@@ -389,7 +387,7 @@ public class ad : MonoBehaviour
                 }
             }
             // Makes the chosen aircraft the only active one so a single model is on screen.
-            for (int i = 0; i < Extensions.get_length(this.Arr_Helicopters); i++)
+            for (int i = 0; i < this.Arr_Helicopters.Length; i++)
             {
                 if (i != this.count)
                 {
@@ -404,7 +402,7 @@ public class ad : MonoBehaviour
         }
         // The Next button is hidden on the last unlocked aircraft, wherever the locked ones sit.
         // Index 0 is unlocked, so the search stops there at the latest.
-        int lastUnlocked = Extensions.get_length(this.Arr_Helicopters) - 1;
+        int lastUnlocked = this.Arr_Helicopters.Length - 1;
         while (this.islocked(lastUnlocked))
         {
             lastUnlocked--;
@@ -432,7 +430,7 @@ public class ad : MonoBehaviour
                     this.count = 0;
                 }
             }
-            for (int j = 0; j < Extensions.get_length(this.Arr_Helicopters); j++)
+            for (int j = 0; j < this.Arr_Helicopters.Length; j++)
             {
                 if (j != this.count)
                 {
@@ -453,33 +451,33 @@ public class ad : MonoBehaviour
         // coins for index 4, and nothing for 0 and 3.
         if (this.count == 1 || this.count == 2)
         {
-            GUI.Label(new Rect(this.w * 0.72f, this.h * 0.05f, this.w * 0.2f, this.h * 0.2f), RuntimeServices.op_Addition("Total Dollers $", PlayerPrefs.GetInt("TotalDoller")), this.TextStyle);
+            GUI.Label(new Rect(this.w * 0.72f, this.h * 0.05f, this.w * 0.2f, this.h * 0.2f), "Total Dollers $" + PlayerPrefs.GetInt("TotalDoller"), this.TextStyle);
         }
         else if (this.count == 4)
         {
-            GUI.Label(new Rect(this.w * 0.72f, this.h * 0.05f, this.w * 0.2f, this.h * 0.2f), RuntimeServices.op_Addition("Total Coins: ", PlayerPrefs.GetInt("TotalCoins")), this.TextStyle);
+            GUI.Label(new Rect(this.w * 0.72f, this.h * 0.05f, this.w * 0.2f, this.h * 0.2f), "Total Coins: " + PlayerPrefs.GetInt("TotalCoins"), this.TextStyle);
         }
         // The weapon icons shown depend on the rank stored for the aircraft's name; a rank outside
         // 1 to 5 draws no icons.
-        if (RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 1))
+        if (Equals(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 1))
         {
             GUI.DrawTexture(new Rect(this.w * 0.71f, this.h * 0.81f, this.w * 0.1f, this.h * 0.11f), this.RocketsTex);
             GUI.DrawTexture(new Rect(this.w * 0.82f, this.h * 0.81f, this.w * 0.1f, this.h * 0.11f), this.GunTex);
         }
-        else if (RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 2))
+        else if (Equals(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 2))
         {
             GUI.DrawTexture(new Rect(this.w * 0.655f, this.h * 0.81f, this.w * 0.1f, this.h * 0.11f), this.DropBombsTex);
             GUI.DrawTexture(new Rect(this.w * 0.765f, this.h * 0.81f, this.w * 0.1f, this.h * 0.11f), this.RocketsTex);
             GUI.DrawTexture(new Rect(this.w * 0.875f, this.h * 0.81f, this.w * 0.1f, this.h * 0.11f), this.GunTex);
         }
-        else if (RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 3))
+        else if (Equals(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 3))
         {
             GUI.DrawTexture(new Rect(this.w * 0.765f, this.h * 0.76f, this.w * 0.1f, this.h * 0.11f), this.MissilesTex);
             GUI.DrawTexture(new Rect(this.w * 0.655f, this.h * 0.88f, this.w * 0.1f, this.h * 0.11f), this.DropBombsTex);
             GUI.DrawTexture(new Rect(this.w * 0.765f, this.h * 0.88f, this.w * 0.1f, this.h * 0.11f), this.RocketsTex);
             GUI.DrawTexture(new Rect(this.w * 0.875f, this.h * 0.88f, this.w * 0.1f, this.h * 0.11f), this.GunTex);
         }
-        else if (RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 4) || RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 5))
+        else if (Equals(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 4) || Equals(AppLevelData.HelicoptersRank[this.Arr_Helicopters[this.count].name], 5))
         {
             GUI.DrawTexture(new Rect(this.w * 0.71f, this.h * 0.76f, this.w * 0.1f, this.h * 0.11f), this.MissilesTex);
             GUI.DrawTexture(new Rect(this.w * 0.82f, this.h * 0.76f, this.w * 0.1f, this.h * 0.11f), this.BigMissileTex);
@@ -609,7 +607,7 @@ public class ad : MonoBehaviour
             {
                 this.count--;
             }
-            for (int i = 0; i < Extensions.get_length(this.Arr_Helicopters); i++)
+            for (int i = 0; i < this.Arr_Helicopters.Length; i++)
             {
                 if (i != this.count)
                 {
@@ -619,13 +617,13 @@ public class ad : MonoBehaviour
         }
         // The limit here is the array length minus one, so every aircraft up to index 4 can be
         // browsed.
-        if (this.count != Extensions.get_length(this.Arr_Helicopters) - 1 && GUI.Button(new Rect(Screen.width * 0.85f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, this.NextGUIStyle))
+        if (this.count != this.Arr_Helicopters.Length - 1 && GUI.Button(new Rect(Screen.width * 0.85f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, this.NextGUIStyle))
         {
             if (this.count < 4)
             {
                 this.count++;
             }
-            for (int j = 0; j < Extensions.get_length(this.Arr_Helicopters); j++)
+            for (int j = 0; j < this.Arr_Helicopters.Length; j++)
             {
                 if (j != this.count)
                 {
