@@ -37,7 +37,7 @@ public class Helicopter_Script : MonoBehaviour
     /// <summary>
     /// Tilt recorded in Start, so the way the device is held at launch counts as neutral.
     /// </summary>
-    private float AcceleromterStartValue;
+    private float AccelerometerStartValue;
     public float SliderInput;
     public Transform CenterPosition;
     /// <summary>
@@ -60,7 +60,7 @@ public class Helicopter_Script : MonoBehaviour
     private float Horizontal_Input;
     private float MinimumHeight = 20f;
     private float MaximumHeight = 60f;
-    private float MouseInputHorizontal;
+    private float AccelerometerHorizontal;
 
     public Helicopter_Script()
     {
@@ -90,7 +90,7 @@ public class Helicopter_Script : MonoBehaviour
         // Replaces the constructor's 0.6, so yaw from tilt starts at full strength.
         HorizontalTorqueMultiplier = 7.5f;
         cameraScript = (SmoothFollow)mCamera.GetComponent("SmoothFollow");
-        AcceleromterStartValue = Input.acceleration.y;
+        AccelerometerStartValue = Input.acceleration.y;
     }
 
     public virtual void FixedUpdate()
@@ -101,7 +101,7 @@ public class Helicopter_Script : MonoBehaviour
             SliderInput = Input.acceleration.y;
             // Example: start value -0.5 and current -0.3 give SliderInput 0.2. A reading of
             // exactly 0 skips this, and the last value is kept.
-            SliderInput = SliderInput - AcceleromterStartValue;
+            SliderInput = SliderInput - AccelerometerStartValue;
         }
         //Gyro - END
 
@@ -147,7 +147,7 @@ public class Helicopter_Script : MonoBehaviour
                     // covers the fraction Time.deltaTime of that each step.
                     mTransform.position = Vector3.Lerp(mTransform.position, mTransform.position + Vector3.up * (Mathf.Abs(SliderInput) + 2) * Mathf.Sign(SliderInput), Time.deltaTime);
                 }
-                if (MouseInputHorizontal > 0.010f || MouseInputHorizontal < -0.010f)
+                if (AccelerometerHorizontal > 0.010f || AccelerometerHorizontal < -0.010f)
                 {
                     HorizontalTorqueMultiplier = 7.5f;
                 }
@@ -215,31 +215,30 @@ public class Helicopter_Script : MonoBehaviour
 
         // Example: SliderInput 0.3 gives a follow height of 16.
         cameraScript.height = 10 + SliderInput * 20;
-        Debug.Log("cameraScript.height"+cameraScript.height+" "+SliderInput+" "+MouseInputHorizontal+" "+HorizontalTorqueMultiplier);
-        if ((MouseInputHorizontal >= 0.01f || MouseInputHorizontal <= -0.01f) && MouseInputHorizontal <= 10f)
+        Debug.Log("cameraScript.height"+cameraScript.height+" "+SliderInput+" "+AccelerometerHorizontal+" "+HorizontalTorqueMultiplier);
+        if ((AccelerometerHorizontal >= 0.01f || AccelerometerHorizontal <= -0.01f) && AccelerometerHorizontal <= 10f)
         {
             // Turns the camera's yaw by the tilt, scaled by the current multiplier plus 0.05, and
             // zeroes its roll.
-            mCamera.transform.rotation = Quaternion.Slerp(mCamera.transform.rotation, Quaternion.Euler(mCamera.transform.rotation.eulerAngles.x, mCamera.transform.rotation.eulerAngles.y + (HorizontalTorqueMultiplier + 0.05f) * Time.deltaTime * MouseInputHorizontal, 0), Time.deltaTime * 5);
+            mCamera.transform.rotation = Quaternion.Slerp(mCamera.transform.rotation, Quaternion.Euler(mCamera.transform.rotation.eulerAngles.x, mCamera.transform.rotation.eulerAngles.y + (HorizontalTorqueMultiplier + 0.05f) * Time.deltaTime * AccelerometerHorizontal, 0), Time.deltaTime * 5);
         }
 
-        Vector3 torque;
-        torque = default(Vector3);
+        Vector3 torque = default(Vector3);
         // X drives pitch from forward tilt, Y is the constant lift axis and Z drives roll from
         // sideways tilt. Each part is later scaled by max_Rotor_Force * rotor_Velocity; the Y part
         // at 0.002 is about 44.5.
-        Vector3 ControlForce = new Vector3(Vertical_Input * forward_Rotor_Torque_Multiplier * VerticalTorqueMultiplier, 1, MouseInputHorizontal * HorizontalTorqueMultiplier * sideways_Rotor_Torque_Multiplier);
+        Vector3 ControlForce = new Vector3(Vertical_Input * forward_Rotor_Torque_Multiplier * VerticalTorqueMultiplier, 1, AccelerometerHorizontal * HorizontalTorqueMultiplier * sideways_Rotor_Torque_Multiplier);
 
 
         if (main_Rotor_Active == true)
         {
             torque = torque + (ControlForce * max_Rotor_Force * rotor_Velocity);
 
-            RaycastHit RH = default(RaycastHit);
-            // If the ray hits nothing, RH keeps its default distance of 0, so the lift below is
+            RaycastHit hit = default(RaycastHit);
+            // If the ray hits nothing, hit keeps its default distance of 0, so the lift below is
             // applied then as well.
-            Physics.Raycast(mTransform.position - Vector3.up, -Vector3.up, out RH);
-            if (RH.distance <= 100.0f)
+            Physics.Raycast(mTransform.position - Vector3.up, -Vector3.up, out hit);
+            if (hit.distance <= 100.0f)
             {
                 GetComponent<Rigidbody>().AddRelativeForce(Vector3.up * max_Rotor_Force * rotor_Velocity);
             }
@@ -265,7 +264,7 @@ public class Helicopter_Script : MonoBehaviour
 
     public virtual void Update()
     {
-        MouseInputHorizontal = Input.acceleration.x;
+        AccelerometerHorizontal = Input.acceleration.x;
         if (main_Rotor_Active == true)
         {
             main_Rotor_GameObject.transform.rotation = mTransform.rotation * Quaternion.Euler(0, rotor_Rotation, 0);
@@ -279,8 +278,8 @@ public class Helicopter_Script : MonoBehaviour
         float tail_Rotor_Velocity_Helper = max_Rotor_Force * rotor_Velocity / max_tail_Rotor_Force;
 
         //PC control Lifting and Landing
-        if (UnityEngine.Input.GetAxis("Vertical2") != 0)
-            rotor_Velocity += UnityEngine.Input.GetAxis("Vertical2") * Time.deltaTime;
+        if (Input.GetAxis("Vertical2") != 0)
+            rotor_Velocity += Input.GetAxis("Vertical2") * Time.deltaTime;
         else
             rotor_Velocity = Mathf.Lerp(rotor_Velocity, 0.00002f, Time.deltaTime * Time.deltaTime * 5);
 
@@ -288,7 +287,7 @@ public class Helicopter_Script : MonoBehaviour
         rotor_Velocity = 0.002f;
 
         // Strong tilt either way raises rotor_Velocity, only above a height of 1000.
-        if(mTransform.position.y > 1000 && (MouseInputHorizontal > 0.8f || MouseInputHorizontal < -0.8f))
+        if(mTransform.position.y > 1000 && (AccelerometerHorizontal > 0.8f || AccelerometerHorizontal < -0.8f))
         {
             rotor_Velocity = 0.010f;
             Debug.Log("In condition");
@@ -296,7 +295,7 @@ public class Helicopter_Script : MonoBehaviour
 
         // Example: tilt 0.2 with multiplier 7.5 gives about 0.003 - 1.5 = -1.497, which turns into
         // yaw torque in FixedUpdate.
-        tail_Rotor_Velocity = tail_Rotor_Velocity_Helper - MouseInputHorizontal * HorizontalTorqueMultiplier;
+        tail_Rotor_Velocity = tail_Rotor_Velocity_Helper - AccelerometerHorizontal * HorizontalTorqueMultiplier;
 
         // Keeps rotor_Velocity within 0 to 1.
         if (rotor_Velocity > 1.0f)

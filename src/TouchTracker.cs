@@ -40,30 +40,30 @@ public class TouchTracker
 		int ScreenHeight = Screen.height;
 		 // Touch positions count y from the bottom, while these rectangles count y from the top.
 		 // For example, y=100 on a 1000-pixel-high screen becomes 900, which falls inside
-		 // BentukTembak (870 to 970).
+		 // BackwardZone (870 to 970).
 		 Vector2 touchPos = new Vector2 (touch.position.x, Screen.height - touch.position.y);
  
-        // Rectangles scale with resolution. On a 1920-pixel-wide screen, BentukRoket spans x from
+        // Rectangles scale with resolution. On a 1920-pixel-wide screen, ForwardZone spans x from
         // 76.8 to 326.4.
-        Rect BentukRoket = new Rect (ScreenWidth *  0.04f , ScreenHeight * 0.72f, ScreenWidth * 0.13f, ScreenHeight * 0.13f);
-        Rect BentukTembak = new Rect (ScreenWidth *  0.055f , ScreenHeight * 0.87f, ScreenWidth * 0.1f, ScreenHeight * 0.1f);
-        Rect BentukPeluru = new Rect (ScreenWidth * 0.73f, ScreenHeight * 0.88f, ScreenWidth * 0.1f, ScreenHeight * 0.1f);
-        Rect BentukMaju = new Rect (ScreenWidth * 0.85f, ScreenHeight * 0.86f, ScreenWidth * 0.12f, ScreenHeight * 0.12f);
+        Rect ForwardZone = new Rect (ScreenWidth *  0.04f , ScreenHeight * 0.72f, ScreenWidth * 0.13f, ScreenHeight * 0.13f);
+        Rect BackwardZone = new Rect (ScreenWidth *  0.055f , ScreenHeight * 0.87f, ScreenWidth * 0.1f, ScreenHeight * 0.1f);
+        Rect RocketsZone = new Rect (ScreenWidth * 0.73f, ScreenHeight * 0.88f, ScreenWidth * 0.1f, ScreenHeight * 0.1f);
+        Rect BulletsZone = new Rect (ScreenWidth * 0.85f, ScreenHeight * 0.86f, ScreenWidth * 0.12f, ScreenHeight * 0.12f);
         
-		if (BentukRoket.Contains(touchPos)){
+		if (ForwardZone.Contains(touchPos)){
 			Helicopter_Script.moveForward = true;
 			forward=true;
 		}
-		if (BentukTembak.Contains(touchPos)){
+		if (BackwardZone.Contains(touchPos)){
 			Helicopter_Script.moveBackward = true;
 			backward=true;
 		}
 		
-		if (BentukMaju.Contains(touchPos)){
+		if (BulletsZone.Contains(touchPos)){
             fireBullets = true; 
 		}
 		
-		if (BentukPeluru.Contains(touchPos)){
+		if (RocketsZone.Contains(touchPos)){
 			fireRockets = true;
 		}
 		}
