@@ -29,19 +29,19 @@ public  LTRect Titrect;
 	
 	[System.NonSerialized]
 	//used to activate GUI Label
-	public static bool check ;
+	public static bool showTitle ;
 	
 	// Use this for initialization
 	public virtual void  Start (){
 		
-		check =  false;
+		showTitle =  false;
 		
 		// Places a box 10% of the screen in each dimension, e.g. at (864, 486) with size 192x108
 		// on a 1920x1080 screen.
 		Titrect = new LTRect(Screen.width * .45f, Screen.height *  .45f, Screen.width * .10f, Screen.height * .10f );
 	
 		// Fades Titrect's alpha to 0 over one second.
-		twean();
+		tween();
 		
 	
 		Title.fontSize = AppLevelData.GetFontSize(12);
@@ -53,12 +53,12 @@ public  LTRect Titrect;
 	}
 	
 	public virtual void  OnGUI (){
-		if(check)
+		if(showTitle)
 		GUI.Label(Titrect.rect,"Gunship Heli Air Attack", Title );
 		
 	}
 	
-	public virtual void  twean (){
+	public virtual void  tween (){
 	
 	LeanTween.alpha(Titrect, 0.0f, 1.0f).setEase(LeanTweenType.easeOutQuad);
 	
@@ -72,7 +72,7 @@ public  LTRect Titrect;
 		//if helicopter is at Pos1 then target is set to Positio 2		
 
 
-		LTDescr obsequence;
+		LTDescr titleTween;
 		
 		// Only the first matching waypoint counts each frame; Pos4 has no branch, so Target stays
 		// Pos4 once set.
@@ -93,9 +93,9 @@ public  LTRect Titrect;
 			Target = Pos4.transform;
 			StartCoroutine(FireRockets());
 		
-			// Alpha rises to 1 over 7 seconds; on completion DisplayTittle loads the menu.
-			obsequence = LeanTween.alpha(Titrect, 1.0f, 7.0f).setEase(LeanTweenType.easeInCirc);
-			obsequence.setOnComplete(DisplayTittle).setEase(LeanTweenType.easeOutQuad);
+			// Alpha rises to 1 over 7 seconds; on completion LoadMainMenu loads the menu.
+			titleTween = LeanTween.alpha(Titrect, 1.0f, 7.0f).setEase(LeanTweenType.easeInCirc);
+			titleTween.setOnComplete(LoadMainMenu).setEase(LeanTweenType.easeOutQuad);
 		
 		}
 		
@@ -113,7 +113,7 @@ public  LTRect Titrect;
 		transform.position = Vector3.MoveTowards(transform.position, Target.position ,  Time.deltaTime * 915.5f);
 	}
 	
-	public virtual void  DisplayTittle (){
+	public virtual void  LoadMainMenu (){
 		Application.LoadLevel("MainMenu");
 	}
 	

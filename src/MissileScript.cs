@@ -50,16 +50,16 @@ public class MissileScript : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		if (!(target == null) && !(homingMissile == null))
+		if (target != null && homingMissile != null)
 		{
 			targetPos = new Vector3(target.position.x, target.position.y + 2f, target.position.z);
 			// Speed stays constant along the current nose direction, and only the heading turns.
 			homingMissile.velocity = transform.forward * missileVelocity;
 			// The aim point is 2 units above the target's pivot.
-			Quaternion b = Quaternion.LookRotation(targetPos - transform.position);
+			Quaternion targetRotation = Quaternion.LookRotation(targetPos - transform.position);
 			// Turns at most turn degrees per physics step. With the default of 20, a 90°
 			// correction takes 5 steps.
-			homingMissile.MoveRotation(Quaternion.RotateTowards(transform.rotation, b, turn));
+			homingMissile.MoveRotation(Quaternion.RotateTowards(transform.rotation, targetRotation, turn));
 		}
 	}
 
@@ -69,11 +69,11 @@ public class MissileScript : MonoBehaviour
 		if (collision.gameObject.tag == targetTag || !collision.gameObject.tag.Equals("Terrain"))
 		{
 			AudioSource.PlayClipAtPoint(clip, collision.transform.position);
-			UnityEngine.Object.Instantiate(explosion_Prefab, collision.collider.transform.position, transform.rotation);
+			Instantiate(explosion_Prefab, collision.collider.transform.position, transform.rotation);
 			// Stops new smoke from being emitted before the missile object is destroyed.
 			smokePrefab.emissionRate = 0f;
-			UnityEngine.Object.Destroy(gameObject);
-			HelicopterAnim.check = true;
+			Destroy(gameObject);
+			HelicopterAnim.showTitle = true;
 		}
 	}
 
@@ -85,6 +85,6 @@ public class MissileScript : MonoBehaviour
 
 	public virtual void DestroyObject()
 	{
-		UnityEngine.Object.Destroy(gameObject);
+		Destroy(gameObject);
 	}
 }

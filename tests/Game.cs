@@ -34,7 +34,7 @@ public static class Game
 		Host.Tilt(Vector3.zero);
 		ad.showInterstitialOnce = true;
 		AppLevelData.PlayerHelicopter = aircraft;
-		HelicopterAnim.check = false;
+		HelicopterAnim.showTitle = false;
 		ResetVariable.Instance.LoadLevel(scene, false);
 		Host.Load(scene);
 	}

@@ -305,7 +305,7 @@ public class MenuTests
 			targets.Add(anim.Target.name);
 			rightFired |= right.activeSelf;
 			leftFired |= left.activeSelf;
-			exploded |= right == null && left == null && HelicopterAnim.check && GameObject.Find("Explosion(Clone)") != null;
+			exploded |= right == null && left == null && HelicopterAnim.showTitle && GameObject.Find("Explosion(Clone)") != null;
 			titled |= Host.Gui.Any(c => c.kind == "Label" && !string.IsNullOrEmpty(c.text));
 		}
 		Assert.Equal(new[] { "Pos1", "Pos2", "Pos3", "Pos4" }, targets.OrderBy(name => name));
