@@ -93,8 +93,8 @@ public virtual void OnGUI()
 {
 if(HealthValue>0)
 {
-	Vector3 vector3Pos=mCamera.WorldToScreenPoint(transform.position);
-	Vector2 Pos=new Vector2(vector3Pos.x,vector3Pos.y);
+	Vector3 screenPos=mCamera.WorldToScreenPoint(transform.position);
+	Vector2 Pos=new Vector2(screenPos.x,screenPos.y);
 	// Screen-space y runs up while GUI y runs down, hence Screen.height minus Pos.y, and the bar
 	// is raised another 10% of screen height.
 	GUI.DrawTexture(new Rect(Pos.x,Screen.height-Pos.y-Screen.height*0.10f, Screen.width*0.05f, Screen.width*0.007f),HealthBarInactiveTex);
@@ -111,10 +111,10 @@ public virtual void ShipFloatEffect()
 
 public virtual void ChangeMatColor()
 {
-foreach (Renderer misRenderer in gameObject.GetComponentsInChildren(typeof(Renderer)))
+foreach (Renderer childRenderer in gameObject.GetComponentsInChildren(typeof(Renderer)))
 	{
-	misRenderer.material.SetColor("_Color",new Color(0.165f,0.165f,0.165f,1));
-	misRenderer.material.SetColor("_SpecColor",new Color(0,0,0));
+	childRenderer.material.SetColor("_Color",new Color(0.165f,0.165f,0.165f,1));
+	childRenderer.material.SetColor("_SpecColor",new Color(0,0,0));
 	}
 }
 

@@ -1,8 +1,8 @@
 /*
  * Moves a warship toward the object named AircraftCarrier, fires missiles on a timer, takes damage
  * from projectile hits and draws a health bar over itself on screen. Update steers the ship, bobs
- * it and fires missiles; OnCollisionEnter lowers HealthValue and, at zero, sets Exlpoded once.
- * Once Exlpoded is set, firing and steering stop and Update sinks the ship each frame, while OnGUI
+ * it and fires missiles; OnCollisionEnter lowers HealthValue and, at zero, sets Exploded once.
+ * Once Exploded is set, firing and steering stop and Update sinks the ship each frame, while OnGUI
  * stops drawing the bar.
  */
 using System;
@@ -44,7 +44,7 @@ public class BattleShip_Script : MonoBehaviour
 	private float HealthBarInPer;
 	
 	
-	private bool Exlpoded;
+	private bool Exploded;
 	private float SinkSpeed=-1.5f;
 	public bool MissileAttack=true;
 	
@@ -80,7 +80,7 @@ public class BattleShip_Script : MonoBehaviour
 	void Update ()
 	{
 		
-		if((TargetPos - mTransform.position).sqrMagnitude >= (DistanceFromTarget * DistanceFromTarget) && Exlpoded == false)
+		if((TargetPos - mTransform.position).sqrMagnitude >= (DistanceFromTarget * DistanceFromTarget) && Exploded == false)
 		{
 			
 			Quaternion rotation = Quaternion.LookRotation(TargetPos - mTransform.position,Vector3.up);
@@ -94,7 +94,7 @@ public class BattleShip_Script : MonoBehaviour
 	
 		// While afloat, replaces only the pitch each frame with a sine bob of at most 0.7 degrees,
 		// keeping the steered yaw and roll; a sinking ship keeps the tilt SinkShip gives it.
-		if(Exlpoded == false)
+		if(Exploded == false)
 		transform.localEulerAngles=new Vector3(0.7f* Mathf.Sin(Time.time * waveSpeed + 1.5f), transform.localEulerAngles.y,
 				transform.localEulerAngles.z);
 		
@@ -103,14 +103,14 @@ public class BattleShip_Script : MonoBehaviour
 		// Timer keeps counting while MissileAttack is off and is only reset when a missile fires.
 		Timer +=Time.deltaTime;
 		
-		if(Timer >= Timer_Delay && Exlpoded == false && MissileAttack==true)
+		if(Timer >= Timer_Delay && Exploded == false && MissileAttack==true)
 		{
 			Timer = 0;
 			FireMissile();
 		}
 		
 		
-		if(Exlpoded)
+		if(Exploded)
 			SinkShip();
 		
 	}
@@ -132,11 +132,11 @@ public class BattleShip_Script : MonoBehaviour
 				// Each missile, homing missile or rocket contact takes 15 points: 100 health drops
 				// to -5 on the seventh.
 				HealthValue-= 15;
-				// The Exlpoded check makes the reward, explosions and darkening happen only once
+				// The Exploded check makes the reward, explosions and darkening happen only once
 				// even though HealthValue keeps falling below zero.
-				if(HealthValue <=0 && Exlpoded == false)
+				if(HealthValue <=0 && Exploded == false)
 				{
-					Exlpoded = true;
+					Exploded = true;
 					gameObject.tag="Finish";
 					AppLevelData.doller+=5;
 					HelicopterWeaponScript.UpdateTargetObjects();
@@ -154,9 +154,9 @@ public class BattleShip_Script : MonoBehaviour
 				
 				HealthValue--;
 				
-				if(HealthValue <=0 && Exlpoded == false)
+				if(HealthValue <=0 && Exploded == false)
 				{
-					Exlpoded = true;
+					Exploded = true;
 					gameObject.tag="Finish";
 					AppLevelData.doller+=5;
 					HelicopterWeaponScript.UpdateTargetObjects();
@@ -175,9 +175,9 @@ public class BattleShip_Script : MonoBehaviour
 	{
 			// The 180 degree turn about Y launches the missile opposite to the ship's forward
 			// axis.
-			Quaternion prjRot= mTransform.rotation * Quaternion.Euler(0, 180, 0);
+			Quaternion missileRotation= mTransform.rotation * Quaternion.Euler(0, 180, 0);
 		 	
-			Instantiate(MissileProjectilePrefab, MissileTube.position, prjRot);
+			Instantiate(MissileProjectilePrefab, MissileTube.position, missileRotation);
 		
 	}
 	
@@ -215,8 +215,8 @@ public class BattleShip_Script : MonoBehaviour
 		
 		// WorldToScreenPoint measures y from the bottom but GUI rectangles from the top, so y is
 		// flipped below and raised by 6% of screen height.
-		Vector3 tempPos = mCamera.WorldToScreenPoint(transform.position);
-		Vector2 pos = new Vector2(tempPos.x, tempPos.y);
+		Vector3 screenPos = mCamera.WorldToScreenPoint(transform.position);
+		Vector2 pos = new Vector2(screenPos.x, screenPos.y);
 		
 		if(HealthValue >0)
 		{

@@ -35,8 +35,8 @@ public class Bomb_Script : MonoBehaviour
 			// component.
 			if(hit.name.Equals("Marine_Troop_rifle") || hit.name.Equals("Marine_Troop_RocketGun"))
 			{
-				SoldiersScript mrScript=hit.gameObject.GetComponent("SoldiersScript") as SoldiersScript;
-				mrScript.Destroyed=true;
+				SoldiersScript soldier=hit.gameObject.GetComponent("SoldiersScript") as SoldiersScript;
+				soldier.Destroyed=true;
 			}
 			// Clearing the constraints lets locked bodies tip over, and the upward modifier of 3
 			// lifts them as they are pushed.

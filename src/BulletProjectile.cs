@@ -15,8 +15,8 @@ public class BulletProjectile : MonoBehaviour
 // Use this for initialization
     public virtual void Start () 
     {
-	   Helicopter_Weapon_Script custScript = (Helicopter_Weapon_Script) GameObject.FindGameObjectWithTag("Player").GetComponent("Helicopter_Weapon_Script");
-	   targetPos=custScript.CrossHairTargetPos;
+	   Helicopter_Weapon_Script weaponScript = (Helicopter_Weapon_Script) GameObject.FindGameObjectWithTag("Player").GetComponent("Helicopter_Weapon_Script");
+	   targetPos=weaponScript.CrossHairTargetPos;
 	   
 	   //if we're aiming too close to the aircraf
 	   if(((targetPos - transform.position).sqrMagnitude)<90000)
@@ -75,8 +75,8 @@ public class BulletProjectile : MonoBehaviour
 	{
 		if(hit.name.Equals("Marine_Troop_rifle") || hit.name.Equals("Marine_Troop_RocketGun"))
 		{
-			SoldiersScript mrScript=hit.gameObject.GetComponent("SoldiersScript") as SoldiersScript;
-			mrScript.Destroyed=true;
+			SoldiersScript soldier=hit.gameObject.GetComponent("SoldiersScript") as SoldiersScript;
+			soldier.Destroyed=true;
 		}
 		hit.rigidbody.constraints=RigidbodyConstraints.None;
 		hit.rigidbody.AddExplosionForce(power,explosionPos,radius,3.0F);

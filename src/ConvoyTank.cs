@@ -43,10 +43,9 @@ public class ConvoyTank : MonoBehaviour {
 		// attempt.
 		StopMovement = false;
 		
-		int tempPrg = -2;
 		Vector3 centerOfMass = rigidbody.centerOfMass;
 		// Moves the rigidbody's centre of mass 2 units back along local z.
-		centerOfMass.z = tempPrg;
+		centerOfMass.z = -2;
 		rigidbody.centerOfMass = centerOfMass;
 
 	
@@ -115,12 +114,12 @@ public class ConvoyTank : MonoBehaviour {
 	void OnCollisionEnter(Collision collision)
 	{
 		
-		string bombstr= collision.gameObject.name;
-		if(bombstr.Equals("HomingMissilePrefab(Clone)") || bombstr.Equals("Bomb(Clone)"))
+		string objectName= collision.gameObject.name;
+		if(objectName.Equals("HomingMissilePrefab(Clone)") || objectName.Equals("Bomb(Clone)"))
 		{
 			Dismantle();
 		}
-		else if (bombstr.Equals("RocketProjectile(Clone)"))
+		else if (objectName.Equals("RocketProjectile(Clone)"))
 		{
 			// Rockets and bullets share one counter: five bullets then one rocket reach 6 and
 			// destroy the tank.
@@ -131,7 +130,7 @@ public class ConvoyTank : MonoBehaviour {
 			
 			}
 		}
-		else if (bombstr.Equals("Bullet(Clone)") )
+		else if (objectName.Equals("Bullet(Clone)") )
 		{
 			
 			CollisionsCount+=1;

@@ -140,14 +140,13 @@ public class DestroyObjects_Script : MonoBehaviour {
 	}
 
 	public virtual void ChangeMatColor() {
-		Material[] ts = mainRenderer.materials;
-		var mat = ts;
+		Material[] materials = mainRenderer.materials;
 
-		for (var z = 0; z < mat.Length; z++) {
+		for (var i = 0; i < materials.Length; i++) {
 			// Renderer.materials gives this renderer its own material instances, so the 0.165 grey
 			// and black specular darken only this object and not others sharing the material.
-			mat[z].SetColor("_Color", new Color(0.165f, 0.165f, 0.165f, 1));
-			mat[z].SetColor("_SpecColor", new Color(0, 0, 0));
+			materials[i].SetColor("_Color", new Color(0.165f, 0.165f, 0.165f, 1));
+			materials[i].SetColor("_SpecColor", new Color(0, 0, 0));
 		}
 	}
 

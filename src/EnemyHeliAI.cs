@@ -41,8 +41,8 @@ public class EnemyHeliAI : MonoBehaviour {
 			Target = Pos1.transform;
 		}
 		
-		Vector3 cilTargetPos = Target.position;
-		Quaternion desiredRotation = Quaternion.LookRotation(cilTargetPos - mTransform.position, Vector3.up);
+		Vector3 targetPos = Target.position;
+		Quaternion desiredRotation = Quaternion.LookRotation(targetPos - mTransform.position, Vector3.up);
 		mTransform.rotation = Quaternion.Slerp(mTransform.rotation, desiredRotation, Time.deltaTime * 1.5f);
 		// Turns toward the target with a Slerp factor of 1.5 per second and moves at 10.5 units
 		// per second.
@@ -80,12 +80,11 @@ public class EnemyHeliAI : MonoBehaviour {
 		rigidbody.isKinematic = false;
 		rigidbody.constraints = RigidbodyConstraints.None;
 
-		Material[] mats = renderer.materials;
-		var material = mats;
+		Material[] materials = renderer.materials;
 
-		for (var z = 0; z < material.Length; z++) {
-			material[z].SetColor("_Color", new Color(0.165f, 0.165f, 0.165f, 1));
-			material[z].SetColor("_SpecColor", new Color(0, 0, 0));
+		for (var i = 0; i < materials.Length; i++) {
+			materials[i].SetColor("_Color", new Color(0.165f, 0.165f, 0.165f, 1));
+			materials[i].SetColor("_SpecColor", new Color(0, 0, 0));
 		}
 	}
 

@@ -49,7 +49,7 @@ public class EnemyHeliAI_TG : MonoBehaviour {
 			// between Pos31 and Pos32 while the helicopter lingers near Pos2.
 			if (!positionCheck) {
 				positionCheck = true;
-				int random = RandomPostion();
+				int random = RandomPosition();
 				if (random == 1)
 					Target = Pos31.transform;
 				else if (random == 2)
@@ -65,8 +65,8 @@ public class EnemyHeliAI_TG : MonoBehaviour {
 
 		print(Target);
 		if (!Responsivefire) {
-			Vector3 cilTargetPos = Target.position;
-			Quaternion desiredRotation = Quaternion.LookRotation(cilTargetPos - mTransform.position, Vector3.up);
+			Vector3 targetPos = Target.position;
+			Quaternion desiredRotation = Quaternion.LookRotation(targetPos - mTransform.position, Vector3.up);
 			mTransform.rotation = Quaternion.Slerp(mTransform.rotation, desiredRotation, Time.deltaTime * 1.5f);
 			// Moves at 25.5 units per second.
 			mTransform.position = Vector3.MoveTowards(mTransform.position, Target.position, Time.deltaTime * 25.5f);
@@ -106,12 +106,11 @@ public class EnemyHeliAI_TG : MonoBehaviour {
 		rigidbody.isKinematic = false;
 		rigidbody.constraints = RigidbodyConstraints.None;
 
-		Material[] mats = renderer.materials;
-		var material = mats;
+		Material[] materials = renderer.materials;
 
-		for (var z = 0; z < material.Length; z++) {
-			material[z].SetColor("_Color", new Color(0.165f, 0.165f, 0.165f, 1));
-			material[z].SetColor("_SpecColor", new Color(0, 0, 0));
+		for (var i = 0; i < materials.Length; i++) {
+			materials[i].SetColor("_Color", new Color(0.165f, 0.165f, 0.165f, 1));
+			materials[i].SetColor("_SpecColor", new Color(0, 0, 0));
 		}
 	}
 
@@ -132,5 +131,5 @@ public class EnemyHeliAI_TG : MonoBehaviour {
 	/// Integer Range excludes its upper bound, so this returns 1 or 2. The UnityEngine qualifier
 	/// avoids a clash with System.Random, which using System brings in.
 	/// </summary>
-	public virtual int RandomPostion() => UnityEngine.Random.Range(1, 3);
+	public virtual int RandomPosition() => UnityEngine.Random.Range(1, 3);
 }

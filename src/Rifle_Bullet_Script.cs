@@ -30,15 +30,15 @@ public class Rifle_Bullet_Script : MonoBehaviour
 			if (!Exploded)
 			{
 				Exploded = true;
-				UnityEngine.Object.Instantiate(explosion_Prefab, contact.point, transform.rotation);
+				Instantiate(explosion_Prefab, contact.point, transform.rotation);
 			}
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 	}
 	
 	public virtual void DestroyObject ()
 	{
-		UnityEngine.Object.Destroy(gameObject);
+		Destroy(gameObject);
 	}
 	
 	public virtual void Main ()

@@ -63,17 +63,17 @@ public class RocketProjectile : MonoBehaviour
 			if (!exploded)
 			{
 				exploded = true;
-				UnityEngine.Object.Instantiate(explosion_Prefab, contact.point, transform.rotation);
+				Instantiate(explosion_Prefab, contact.point, transform.rotation);
 			}
-			UnityEngine.Object.Destroy(gameObject);
-			UnityEngine.Object.Destroy(this);
+			Destroy(gameObject);
+			Destroy(this);
 			float radius = 15f;
 			float power = 10000f;
 			Vector3 explosionPos = contact.point;
 			Collider[] colliders = Physics.OverlapSphere(explosionPos, radius);
 			foreach (Collider hit in colliders)
 			{
-				if ((bool)hit && (bool)hit.rigidbody)
+				if (hit && hit.rigidbody)
 				{
 					if (hit.name.Equals("Marine_Troop_rifle") || (hit.name.Equals("Marine_Troop_RocketGun")))
 					{
@@ -94,8 +94,8 @@ public class RocketProjectile : MonoBehaviour
 	
 	public virtual void DestroyObject ()
 	{
-		UnityEngine.Object.Destroy(gameObject);
-		UnityEngine.Object.Destroy(this);
+		Destroy(gameObject);
+		Destroy(this);
 	}
 	
 	public virtual void Main ()

@@ -56,8 +56,8 @@ public class SelectionMenuScript1 : MonoBehaviour
 		if (GUI.Button(new Rect(w * 0.01f, w * 0.01f, w * 0.1f, w * 0.038f), string.Empty, BackBtnGUIStyle))
 			Application.LoadLevel("MainMenu");
 		GUI.BeginGroup(menuRect);
-		GUI.DrawTexture(TitleRect, (Texture)TitleTex);
-		GUI.DrawTexture(FrameRect, (Texture)FrameTex);
+		GUI.DrawTexture(TitleRect, TitleTex);
+		GUI.DrawTexture(FrameRect, FrameTex);
 		DrawLevelButton(1, .045f, .23f);
 		DrawLevelButton(2, .28f, .23f);
 		DrawLevelButton(3, .515f, .23f);
@@ -68,7 +68,7 @@ public class SelectionMenuScript1 : MonoBehaviour
 		DrawLevelButton(8, .75f, .6f);
 		GUI.EndGroup();
 		if (showLoading)
-			GUI.DrawTexture(new Rect(w * .69f, h - h * .06f, w * .27f, h * .03f), (Texture)LoadingTex);
+			GUI.DrawTexture(new Rect(w * .69f, h - h * .06f, w * .27f, h * .03f), LoadingTex);
 	}
 	
 	public virtual void  DrawLevelButton(int level, float x, float y)
@@ -93,7 +93,7 @@ public class SelectionMenuScript1 : MonoBehaviour
 				Application.LoadLevel(level);
 			}
 			if (DrawHover && tempRect.Contains(TouchPos))
-				GUI.DrawTexture(tempRect, (Texture)LevelActiveTex);
+				GUI.DrawTexture(tempRect, LevelActiveTex);
 			GUI.BeginGroup(tempRect);
 			GUI.Label(new Rect(tempRect.width * .13f, tempRect.height * .8f, tempRect.width, tempRect.height * .2f), "Mission - " + level, TextGUIStyle);
 			GUI.EndGroup();
@@ -101,7 +101,7 @@ public class SelectionMenuScript1 : MonoBehaviour
 		else
 		{
 			LevelBtnsGUIStyle.normal.background = LevelTexArr[level - 1];
-			GUI.DrawTexture(tempRect, (Texture)LevelTexArr[level - 1]);
+			GUI.DrawTexture(tempRect, LevelTexArr[level - 1]);
 			if (DrawHover && tempRect.Contains(TouchPos))
 				GUI.DrawTexture(tempRect, LevelActiveTex);
 			GUI.BeginGroup(tempRect);

@@ -202,7 +202,7 @@ public class ad : MonoBehaviour
         // the selection changes.
         AppLevelData.PlayerHelicopter = this.Arr_Helicopters[this.count].name;
         this.PositionsAndTextureLoaded();
-        this.HelicoterDetails();
+        this.HelicopterDetails();
         // More and Share begin off the left edge, Sound and Store off the right edge, and Play
         // below the bottom of the screen. MainMenu slides them all into place.
         this.MoreBtnRect = new LTRect(this.w * -0.25f, this.h * 0.78f, this.w * 0.13f, this.h * 0.18f);
@@ -707,7 +707,7 @@ public class ad : MonoBehaviour
     /// for the speed, range and weight labels, and column 3 holds the values for the length and
     /// engine labels. Each entry must have the same number of lines as its label block.
     /// </summary>
-    public virtual void HelicoterDetails()
+    public virtual void HelicopterDetails()
     {
         this.HelicopterDesc[0, 0] = "Apache";
         this.HelicopterDesc[0, 1] = "Apache is a four-blade, twin-engine attack helicopter with tailwheel-type \nlanding gear arrangement.";
