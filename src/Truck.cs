@@ -40,9 +40,9 @@ public virtual  void Start ()
 	StopMovement=false;
 	//make the rigidbody centerofmass towards the back so it always stays on the ground
 	float Zoffset=-2;
-	Vector3 newpos=GetComponent<Rigidbody>().centerOfMass;
-	newpos.z=Zoffset;
-	GetComponent<Rigidbody>().centerOfMass=newpos;
+	Vector3 centerOfMass=GetComponent<Rigidbody>().centerOfMass;
+	centerOfMass.z=Zoffset;
+	GetComponent<Rigidbody>().centerOfMass=centerOfMass;
 	
 	HelicopterWeaponScript = (Helicopter_Weapon_Script) GameObject.FindGameObjectWithTag("Player").GetComponent("Helicopter_Weapon_Script");
 }
